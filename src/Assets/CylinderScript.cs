@@ -1,0 +1,202 @@
+using UnityEngine;
+
+
+public class CylinderScript : MonoBehaviour
+{
+    private Rigidbody rb;
+
+    private Vector3 StartPos;
+    private Vector3 flickDir;
+    private Vector3 flickPoint;
+    private Quaternion StartRot;
+    private float flipTime = 0f;
+    private float objVel;
+    private float objVelPrev;
+    private bool flipped = false;
+    private bool firstSetOnTable = true;
+    private bool firstShake = true;
+    private bool moveBackToNeutral = false;
+    private Vector2 touchOrigin = -Vector2.one;
+    private float touchLength;
+    private float touchStart;
+    private float ez;
+    private float ex;
+    private float flickAmount;
+
+    void Start()
+    {
+        if (GlobalScript.containerSelected == "Cylinder")
+        {
+            rb = GetComponent<Rigidbody>();
+            firstSetOnTable = true;
+            flipTime = 0f;
+            flipped = false;
+            StartPos = new Vector3(0f, 1.1f, -0.425f);
+            StartRot = transform.rotation;
+        }
+        else
+        {
+            Destroy(gameObject);
+        }
+    }
+
+
+    void Update()
+    {
+        if (moveBackToNeutral)
+        {
+            transform.position = Vector3.Lerp(transform.position, StartPos, 6f * Time.deltaTime);
+            transform.rotation = Quaternion.Lerp(transform.rotation, StartRot, 6f * Time.deltaTime);
+            if (StartPos == transform.position)
+            {
+                transform.position = StartPos;
+                transform.rotation = StartRot;
+                moveBackToNeutral = false;
+            }
+        }
+
+        if (GlobalScript.containerSelected == "Cylinder")
+        {
+            GlobalScript.flipHandRotZ = 130f;
+            if (!rb.isKinematic)
+            {
+                GlobalScript.flipAmount = 180f;
+                ez = Mathf.Round(transform.localEulerAngles.z);
+                ex = Mathf.Round(transform.localEulerAngles.x);
+                if (ez >= 90f && ez <= 270f && ex >= 270f && ex <= 450f)
+                {
+                    if (transform.position.y >= 0f)
+                    {
+                        GlobalScript.flipAmount = Mathf.Abs(ez - 180f) + Mathf.Abs(ex - 360f);
+                    }
+                }
+                if (ez >= 90f && ez <= 270f && ex >= -90f && ex <= 90f)
+                {
+                    if (transform.position.y >= 0f)
+                    {
+                        GlobalScript.flipAmount = Mathf.Abs(ez - 180f) + Mathf.Abs(ex);
+                    }
+                }
+                if (ex >= 90f && ex <= 270f && ez >= 270f && ez <= 450f)
+                {
+                    if (transform.position.y >= 0f)
+                    {
+                        GlobalScript.flipAmount = Mathf.Abs(ex - 180f) + Mathf.Abs(ez - 360f);
+                    }
+                }
+                if (ex >= 90f && ex <= 270f && ez >= -90f && ez <= 90f)
+                {
+                    if (transform.position.y >= 0f)
+                    {
+                        GlobalScript.flipAmount = Mathf.Abs(ex - 180f) + Mathf.Abs(ez);
+                    }
+                }
+                //Ignore tiny flips
+                if (GlobalScript.flipAmount <= 2f)
+                {
+                    GlobalScript.flipAmount = 0f;
+                }
+                GlobalScript.flipHandRotZ = ((180f - GlobalScript.flipAmount) / 180f) * -265f + 130f;
+            }
+            GlobalScript.turnFlipHand();
+
+            if ((flipped == false)&& (Input.touchCount > 0))
+            {
+                Touch myTouch = Input.touches[0];
+                if (myTouch.phase == TouchPhase.Began)
+                {
+                    firstSetOnTable = false;
+                    touchOrigin = myTouch.position;
+                    touchStart = Time.time;
+                }
+                else if (myTouch.phase == TouchPhase.Ended && touchOrigin.x >= 0)
+                {
+                    touchLength = 2f - (Time.time - touchStart);
+                    if (touchLength < 0f)
+                    {
+                        touchLength = 0f;
+                    }
+                    Vector2 deltaTouch = myTouch.position;
+
+                    float dx = touchLength * ((deltaTouch.x - touchOrigin.x) / Screen.width);
+                    float dy = Mathf.Abs(touchLength * ((deltaTouch.y - touchOrigin.y) / Screen.height));
+                    flickDir = new Vector3(dx * 0.25f, dy, dy / 2f);
+                    flickAmount = flickDir.x + flickDir.y + flickDir.x;
+                    if (flickAmount < ((float)0.5))
+                    {
+                        GlobalScript.tooWeakFlip();
+                    }
+                    else
+                    {
+                        flickPoint = new Vector3(0f, 1.008f, -0.53f);
+                        rb.isKinematic = false;
+                        rb.AddForceAtPosition(flickDir * 150f, flickPoint);
+                    }
+
+                    flipped = true;
+                    flipTime = Time.time;
+                    GlobalScript.showStatusWait();
+
+                }
+            }
+
+
+            if (flipped)
+            {
+                if (((flipTime > 0f) && (Time.time - flipTime > GlobalScript.flipWaitTime)) || (transform.position.y < 0f) || ((flickAmount > 0) && (flickAmount < ((float)0.5)) && (Time.time - flipTime > GlobalScript.flipWaitTime * 0.5)))
+                {
+                    flipped = false;
+                    firstSetOnTable = true;
+                    flipTime = 0f;
+                    ez = Mathf.Round(transform.localEulerAngles.z);
+                    ex = Mathf.Round(transform.localEulerAngles.x);
+                    Debug.Log("battery rot x = " + ex);
+                    Debug.Log("battery rot z = " + ez);
+                    if (((ez >= 178f && ez <= 182f) && ((ex >= -1f && ex <= 1f) || (ex >= 359f && ex <= 361f)) && transform.position.y >= 0f) || ((ex >= 178f && ex <= 182f) && ((ez >= -1f && ez <= 1f) || (ez >= 359f && ez <= 361f)) && transform.position.y >= 0f))
+                    {
+                        GlobalScript.playSuccessSound();
+                        GlobalScript.cylinderFlip += 1;
+                        StartCoroutine(GlobalScript.dropCoins(50));
+                        GlobalScript.cylinderFlipped();
+                    }
+                    else
+                    {
+                        GlobalScript.prevFlipped = false;
+                    }
+                    moveBackToNeutral = true;
+                    rb.velocity = Vector3.zero;
+                    rb.angularVelocity = Vector3.zero;
+                    rb.isKinematic = true;
+                    GlobalScript.showStatusFlipit();
+                    firstShake = true;
+                }
+            }
+        }
+    }
+
+    void OnCollisionEnter(Collision other)
+    {
+        GlobalScript.soundDelta = Time.time - GlobalScript.soundTime;
+        objVel = Mathf.Abs(rb.velocity.x) + Mathf.Abs(rb.velocity.y) + Mathf.Abs(rb.velocity.z);
+        if ((GlobalScript.containerSelected == "Cylinder") &&
+            (objVel >= 0.75) &&
+            (objVelPrev != objVel) &&
+            (other.rigidbody.tag == "Table") &&
+            (!firstSetOnTable))
+        {
+            if ((firstShake) && (Time.time - flipTime > 0.2f))
+            {
+                StartCoroutine(GlobalScript.Shake(GlobalScript.shakeTime, GlobalScript.shakeMag));
+                firstShake = false;
+                GlobalScript.playBounce();
+            }
+            else if (GlobalScript.soundDelta > ((float)0.5))
+            {
+                GlobalScript.playBounce();
+            }
+
+        }
+        objVelPrev = objVel;
+    }
+
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class LogoScreenScript : MonoBehaviour
+{
+
+
+
+
+
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+
+
+}

@@ -1,0 +1,237 @@
+using System;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class MugScript : MonoBehaviour
+{
+	private Rigidbody rb;
+
+	private bool firstSetOnTable = true;
+
+	private bool firstShake = true;
+
+	private Vector2 touchOrigin = -Vector2.one;
+
+	private Vector3 StartPos;
+
+	private Vector3 flickDir;
+
+	private Vector3 flickPoint;
+
+	private Quaternion StartRot;
+
+	private float flipTime = 0f;
+
+	private float objVel = 0f;
+
+	private float objVelPrev = 0f;
+
+	private bool flipped;
+
+	private bool moveBackToNeutral;
+
+	private float touchLength;
+
+	private float touchStart;
+
+	private float ex;
+
+	private float ez;
+
+	private float flickAmount;
+
+	public float t1 = 0f;
+
+	public float t2 = 0f;
+
+	public float dx = 0f;
+
+	public float dy = 0f;
+
+	private void Start()
+	{
+		if (GlobalScript.containerSelected == "Mug")
+		{
+			this.rb = base.GetComponent<Rigidbody>();
+			this.firstShake = true;
+			this.firstSetOnTable = true;
+			this.flipTime = 0f;
+			this.flipped = false;
+			this.StartPos = base.transform.position;
+			this.StartRot = base.transform.rotation;
+		}
+		else
+		{
+			UnityEngine.Object.Destroy(base.gameObject);
+		}
+	}
+
+	private void Update()
+	{
+		if (this.moveBackToNeutral)
+		{
+			base.transform.position = Vector3.Lerp(base.transform.position, this.StartPos, 6f * Time.deltaTime);
+			base.transform.rotation = Quaternion.Lerp(base.transform.rotation, this.StartRot, 6f * Time.deltaTime);
+			bool flag9 = this.StartPos == base.transform.position;
+			if (flag9)
+			{
+				base.transform.position = this.StartPos;
+				base.transform.rotation = this.StartRot;
+				this.moveBackToNeutral = false;
+			}
+		}
+		bool flag10 = GlobalScript.containerSelected == "Mug";
+		if (flag10)
+		{
+			GlobalScript.flipHandRotZ = 130f;
+			bool flag11 = !this.rb.isKinematic;
+			if (flag11)
+			{
+				GlobalScript.flipAmount = 180f;
+				this.ez = Mathf.Round(base.transform.localEulerAngles.z);
+				this.ex = Mathf.Round(base.transform.localEulerAngles.x);
+				bool flag12 = this.ez >= 90f && this.ez <= 270f && this.ex >= 270f && this.ex <= 450f;
+				if (flag12)
+				{
+					bool flag13 = base.transform.position.y >= 0f;
+					if (flag13)
+					{
+						GlobalScript.flipAmount = Mathf.Abs(this.ez - 180f) + Mathf.Abs(this.ex - 360f);
+					}
+				}
+				bool flag14 = this.ez >= 90f && this.ez <= 270f && this.ex >= -90f && this.ex <= 90f;
+				if (flag14)
+				{
+					bool flag15 = base.transform.position.y >= 0f;
+					if (flag15)
+					{
+						GlobalScript.flipAmount = Mathf.Abs(this.ez - 180f) + Mathf.Abs(this.ex);
+					}
+				}
+				bool flag16 = this.ex >= 90f && this.ex <= 270f && this.ez >= 270f && this.ez <= 450f;
+				if (flag16)
+				{
+					bool flag17 = base.transform.position.y >= 0f;
+					if (flag17)
+					{
+						GlobalScript.flipAmount = Mathf.Abs(this.ex - 180f) + Mathf.Abs(this.ez - 360f);
+					}
+				}
+				bool flag18 = this.ex >= 90f && this.ex <= 270f && this.ez >= -90f && this.ez <= 90f;
+				if (flag18)
+				{
+					bool flag19 = base.transform.position.y >= 0f;
+					if (flag19)
+					{
+						GlobalScript.flipAmount = Mathf.Abs(this.ex - 180f) + Mathf.Abs(this.ez);
+					}
+				}
+				bool flag20 = GlobalScript.flipAmount <= 2f;
+				if (flag20)
+				{
+					GlobalScript.flipAmount = 0f;
+				}
+				GlobalScript.flipHandRotZ = (180f - GlobalScript.flipAmount) / 180f * -265f + 130f;
+			}
+			GlobalScript.turnFlipHand();
+			bool flag21 = !this.flipped && Input.touchCount > 0;
+			if (flag21)
+			{
+				Touch touch = Input.touches[0];
+				bool flag22 = touch.phase == TouchPhase.Began;
+				if (flag22)
+				{
+					this.firstSetOnTable = false;
+					this.touchOrigin = touch.position;
+					this.touchStart = Time.time;
+				}
+				bool flag23 = touch.phase == TouchPhase.Ended && this.touchOrigin.x >= 0f;
+				if (flag23)
+				{
+					this.touchLength = 2f - (Time.time - this.touchStart);
+					bool flag24 = this.touchLength < 0f;
+					if (flag24)
+					{
+						this.touchLength = 0f;
+					}
+					Vector2 position = touch.position;
+					this.dx = this.touchLength * ((position.x - this.touchOrigin.x) / Screen.width);
+					this.dy = Mathf.Abs(this.touchLength * ((position.y - this.touchOrigin.y) / Screen.height));
+					this.flickDir = new Vector3(this.dx, this.dy, this.dy / 3f);
+					this.flickPoint = new Vector3(0f, 1.008f, -0.53f);
+					this.flickAmount = this.flickDir.x + this.flickDir.y + this.flickDir.x;
+					bool flag25 = this.flickAmount < 0.5f;
+					if (flag25)
+					{
+						GlobalScript.tooWeakFlip();
+					}
+					else
+					{
+						this.rb.isKinematic = false;
+						this.rb.AddForceAtPosition(this.flickDir, this.flickPoint);
+					}
+					this.flipped = true;
+					this.flipTime = Time.time;
+					GlobalScript.showStatusWait();
+				}
+			}
+			bool flag26 = this.flipped;
+			if (flag26)
+			{
+				bool flag27 = (this.flipTime > 0f && Time.time - this.flipTime > GlobalScript.flipWaitTime) || base.transform.position.y < 0f || (this.flickAmount > 0f && this.flickAmount < 0.5f && Time.time - this.flipTime > GlobalScript.flipWaitTime * 0.5);
+				if (flag27)
+				{
+					this.flipped = false;
+					this.firstSetOnTable = true;
+					this.flipTime = 0f;
+					this.ez = Mathf.Round(base.transform.localEulerAngles.z);
+					this.ex = Mathf.Round(base.transform.localEulerAngles.x);
+					bool flag28 = (this.ez >= 178f && this.ez <= 182f && ((this.ex >= -1f && this.ex <= 1f) || (this.ex >= 359f && this.ex <= 361f)) && base.transform.position.y >= 0f) || (this.ex >= 178f && this.ex <= 182f && ((this.ez >= -1f && this.ez <= 1f) || (this.ez >= 359f && this.ez <= 361f)) && base.transform.position.y >= 0f);
+					if (flag28)
+					{
+						GlobalScript.playSuccessSound();
+						GlobalScript.mugFlip++;
+						base.StartCoroutine(GlobalScript.dropCoins(2));
+						GlobalScript.mugFlipped();
+					}
+					else
+					{
+						GlobalScript.prevFlipped = false;
+					}
+					this.moveBackToNeutral = true;
+					this.rb.velocity = Vector3.zero;
+					this.rb.angularVelocity = Vector3.zero;
+					this.rb.isKinematic = true;
+					GlobalScript.showStatusFlipit();
+					this.firstShake = true;
+				}
+			}
+		}
+	}
+
+	private void OnCollisionEnter(Collision other)
+	{
+		GlobalScript.soundDelta = Time.time - GlobalScript.soundTime;
+		this.objVel = Mathf.Abs(this.rb.velocity.x) + Mathf.Abs(this.rb.velocity.y) + Mathf.Abs(this.rb.velocity.z);
+		bool flag = GlobalScript.containerSelected == "Mug" && this.objVel >= 0.75 && this.objVelPrev != this.objVel && other.rigidbody.tag == "Table" && !this.firstSetOnTable;
+		if (flag)
+		{
+			bool flag2 = this.firstShake && Time.time - this.flipTime > 0.5f && this.flipTime > 0f;
+			if (flag2)
+			{
+				base.StartCoroutine(GlobalScript.Shake(GlobalScript.shakeTime, GlobalScript.shakeMag));
+				this.firstShake = false;
+				GlobalScript.playBounce();
+			}
+			else
+			{
+				bool flag3 = GlobalScript.soundDelta > 0.6f;
+				if (flag3)
+				{
+					GlobalScript.playBounce();
+				}
+			}
+		}
+		this.objVelPrev = this.objVel;
+	}
+}

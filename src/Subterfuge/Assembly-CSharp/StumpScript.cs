@@ -1,0 +1,235 @@
+using System;
+using UnityEngine;
+
+public class StumpScript : MonoBehaviour
+{
+	private Rigidbody rb;
+
+	private bool firstSetOnTable = true;
+
+	private bool firstShake = true;
+
+	private Vector2 touchOrigin = -Vector2.one;
+
+	private Vector3 StartPos;
+
+	private Vector3 flickDir;
+
+	private Vector3 flickPoint;
+
+	private Quaternion StartRot;
+
+	private float flipTime = 0f;
+
+	private float objVel = 0f;
+
+	private float objVelPrev = 0f;
+
+	private bool flipped;
+
+	private bool moveBackToNeutral;
+
+	private float touchLength;
+
+	private float touchStart;
+
+	private float ex;
+
+	private float ez;
+
+	private float ey;
+
+	private float flickAmount;
+
+	private void Start()
+	{
+		bool flag = GlobalScript.containerSelected == "stump";
+		if (flag)
+		{
+			this.rb = base.GetComponent<Rigidbody>();
+			this.firstShake = true;
+			this.firstSetOnTable = true;
+			this.flipTime = 0f;
+			this.flipped = false;
+			this.StartPos = base.transform.position;
+			this.StartRot = base.transform.rotation;
+		}
+		else
+		{
+			UnityEngine.Object.Destroy(base.gameObject);
+		}
+	}
+
+	private void Update()
+	{
+		bool flag = this.moveBackToNeutral;
+		if (flag)
+		{
+			base.transform.position = Vector3.Lerp(base.transform.position, this.StartPos, 6f * Time.deltaTime);
+			base.transform.rotation = Quaternion.Lerp(base.transform.rotation, this.StartRot, 6f * Time.deltaTime);
+			bool flag2 = this.StartPos == base.transform.position;
+			if (flag2)
+			{
+				base.transform.position = this.StartPos;
+				base.transform.rotation = this.StartRot;
+				this.moveBackToNeutral = false;
+			}
+		}
+		bool flag3 = GlobalScript.containerSelected == "stump";
+		if (flag3)
+		{
+			GlobalScript.flipHandRotZ = 130f;
+			bool flag4 = !this.rb.isKinematic;
+			if (flag4)
+			{
+				GlobalScript.flipAmount = 180f;
+				this.ex = Mathf.Round(base.transform.localEulerAngles.x);
+				this.ez = Mathf.Round(base.transform.localEulerAngles.z);
+				bool flag5 = this.ex >= -17f && this.ex <= 163f;
+				if (flag5)
+				{
+					bool flag6 = base.transform.position.y >= 0f;
+					if (flag6)
+					{
+						GlobalScript.flipAmount = Mathf.Abs(this.ex - 73f);
+					}
+				}
+				bool flag7 = this.ez >= 48f && this.ez <= 228f;
+				if (flag7)
+				{
+					bool flag8 = base.transform.position.y >= 0f;
+					if (flag8)
+					{
+						GlobalScript.flipAmount = Mathf.Abs(this.ez - 138f);
+					}
+				}
+				bool flag9 = this.ex >= -17f && this.ex <= 163f && this.ez >= 48f && this.ez <= 228f;
+				if (flag9)
+				{
+					bool flag10 = base.transform.position.y >= 0f;
+					if (flag10)
+					{
+						GlobalScript.flipAmount = Mathf.Abs(this.ex - 73f) + Mathf.Abs(this.ez - 138f);
+					}
+				}
+				bool flag11 = GlobalScript.flipAmount <= 2f;
+				if (flag11)
+				{
+					GlobalScript.flipAmount = 0f;
+				}
+				GlobalScript.flipHandRotZ = (180f - GlobalScript.flipAmount) / 180f * -265f + 130f;
+			}
+			GlobalScript.turnFlipHand();
+			bool flag12 = !this.flipped && Input.touchCount > 0;
+			if (flag12)
+			{
+				Touch touch = Input.touches[0];
+				bool flag13 = touch.phase == TouchPhase.Began;
+				if (flag13)
+				{
+					this.firstSetOnTable = false;
+					this.touchOrigin = touch.position;
+					this.touchStart = Time.time;
+				}
+				bool flag14 = touch.phase == TouchPhase.Ended && this.touchOrigin.x >= 0f;
+				if (flag14)
+				{
+					this.touchLength = 2f - (Time.time - this.touchStart);
+					bool flag15 = this.touchLength < 0f;
+					if (flag15)
+					{
+						this.touchLength = 0f;
+					}
+					Vector2 position = touch.position;
+					float num = this.touchLength * ((position.x - this.touchOrigin.x) / Screen.width);
+					float num2 = Mathf.Abs(this.touchLength * ((position.y - this.touchOrigin.y) / Screen.height));
+					this.flickDir = new Vector3(num, num2, num2 * 0.5f);
+					this.flickPoint = new Vector3(0f, 1.2f, -0.45f);
+					this.flickAmount = this.flickDir.x + this.flickDir.y + this.flickDir.x;
+					bool flag16 = this.flickAmount < 0.5f;
+					if (flag16)
+					{
+						GlobalScript.tooWeakFlip();
+					}
+					else
+					{
+						this.rb.isKinematic = false;
+						Rigidbody rigidbody = this.rb;
+						rigidbody.AddForceAtPosition(this.flickDir * 180f, this.flickPoint);
+					}
+					this.flipped = true;
+					this.flipTime = Time.time;
+					GlobalScript.showStatusWait();
+				}
+			}
+			bool flag17 = this.flipped;
+			if (flag17)
+			{
+				bool flag18 = (this.flipTime > 0f && Time.time - this.flipTime > GlobalScript.flipWaitTime) || base.transform.position.y < 0f || (this.flickAmount > 0f && this.flickAmount < 0.5f && Time.time - this.flipTime > GlobalScript.flipWaitTime * 0.5);
+				if (flag18)
+				{
+					this.flipped = false;
+					this.firstSetOnTable = true;
+					this.flipTime = 0f;
+					this.ex = Mathf.Round(base.transform.localEulerAngles.x);
+					this.ey = Mathf.Round(base.transform.localEulerAngles.y);
+					this.ez = Mathf.Round(base.transform.localEulerAngles.z);
+					Debug.Log(string.Concat(new object[]
+					{
+						"stool rot = ",
+						this.ex,
+						", ",
+						this.ey,
+						", ",
+						this.ez
+					}));
+					bool flag19 = this.ez >= 134f && this.ez <= 143f && this.ex >= 70f && this.ex <= 76f;
+					bool flag20 = flag19 && base.transform.position.y >= 0f;
+					if (flag20)
+					{
+						GlobalScript.playSuccessSound();
+						GlobalScript.stumpFlip++;
+						base.StartCoroutine(GlobalScript.dropCoins(4));
+						GlobalScript.stumpFlipped();
+					}
+					else
+					{
+						GlobalScript.prevFlipped = false;
+					}
+					this.moveBackToNeutral = true;
+					this.rb.velocity = Vector3.zero;
+					this.rb.angularVelocity = Vector3.zero;
+					this.rb.isKinematic = true;
+					GlobalScript.showStatusFlipit();
+					this.firstShake = true;
+				}
+			}
+		}
+	}
+
+	private void OnCollisionEnter(Collision other)
+	{
+		GlobalScript.soundDelta = Time.time - GlobalScript.soundTime;
+		this.objVel = Mathf.Abs(this.rb.velocity.x) + Mathf.Abs(this.rb.velocity.y) + Mathf.Abs(this.rb.velocity.z);
+		bool flag = GlobalScript.containerSelected == "stump" && this.objVel >= 0.75 && this.objVelPrev != this.objVel && other.rigidbody.tag == "Table" && !this.firstSetOnTable;
+		if (flag)
+		{
+			bool flag2 = this.firstShake && Time.time - this.flipTime > 0.2f;
+			if (flag2)
+			{
+				base.StartCoroutine(GlobalScript.Shake(GlobalScript.shakeTime, GlobalScript.shakeMag));
+				this.firstShake = false;
+				GlobalScript.playBounce();
+			}
+			else
+			{
+				bool flag3 = GlobalScript.soundDelta > 0.5f;
+				if (flag3)
+				{
+					GlobalScript.playBounce();
+				}
+			}
+		}
+		this.objVelPrev = this.objVel;
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class TableScript : MonoBehaviour {
+	private void OnCollisionEnter(Collision other){
+
+	}
+}

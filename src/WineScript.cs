@@ -1,0 +1,176 @@
+using UnityEngine;
+
+public class WineScript : MonoBehaviour {
+	Rigidbody rb;
+
+	Vector3 StartPos;
+	Vector3 flickDir;
+	Vector3 flickPoint;
+	Quaternion StartRot;
+
+	private float flipTime;
+	float objVel;
+	float objVelPrev;
+
+	private bool flipped = false;
+	private bool moveBackToNeutral = false;
+	private float touchLength;
+	private float touchStart;
+
+	float ex;
+	float ez;
+	float flickAmount;
+	bool firstSetOnTable = true;
+	bool firstShake = true;
+	private Vector2 touchOrigin = -Vector2.one; // Used to store location of screen touch origin for mobile controls
+
+	void Start (){
+		if (GlobalScript.containerSelected == "Wine") { 
+			rb = GetComponent<Rigidbody>();
+
+			firstShake = true;
+			firstSetOnTable = true;
+			flipTime = 0;
+			flipped = false;
+			StartPos = transform.position;
+			StartRot = transform.rotation;
+			GlobalScript.showStatusFlipit ();
+		} else {
+			Destroy(this.gameObject);
+		}
+	}
+
+	void Update () {
+
+		//if returning, keeps returning
+		if (moveBackToNeutral){
+			transform.position = Vector3.Lerp (transform.position, StartPos, 6f * Time.deltaTime);
+			transform.rotation = Quaternion.Lerp (transform.rotation, StartRot, 6f * Time.deltaTime);
+
+			if(StartPos == transform.position){
+				transform.position = StartPos;
+				transform.rotation = StartRot;
+				moveBackToNeutral = false;
+			}
+		}
+		//only if selected
+		if (GlobalScript.containerSelected == "Wine") {
+			
+			GlobalScript.flipHandRotZ = 130;
+			if (rb.isKinematic == false) {
+				GlobalScript.flipAmount = 180f;
+				ez = Mathf.Round (transform.localEulerAngles.z);
+				ex = Mathf.Round (transform.localEulerAngles.x);
+				if (ez >= 90 && ez <= 270 && ex >= 270 && ex <= 450) {
+					if (transform.position.y >= 0) {
+						GlobalScript.flipAmount = Mathf.Abs (ez - 180) + Mathf.Abs (ex - 360);
+					}
+				}
+				if (ez >= 90 && ez <= 270 && ex >= -90 && ex <= 90) {
+					if (transform.position.y >= 0) {
+						GlobalScript.flipAmount = Mathf.Abs (ez - 180) + Mathf.Abs (ex);
+					}
+				}
+				if (ex >= 90 && ex <= 270 && ez >= 270 && ez <= 450) {
+					if (transform.position.y >= 0) {
+						GlobalScript.flipAmount = Mathf.Abs (ex - 180) + Mathf.Abs (ez - 360);
+					}
+				}
+				if (ex >= 90 && ex <= 270 && ez >= -90 && ez <= 90) {
+					if (transform.position.y >= 0) {
+						GlobalScript.flipAmount = Mathf.Abs (ex - 180) + Mathf.Abs (ez);
+					}
+				}
+				if (GlobalScript.flipAmount <= 2f) {
+					GlobalScript.flipAmount = 0f;
+				} 
+				GlobalScript.flipHandRotZ = (180f - GlobalScript.flipAmount) / 180f * -265f + 130f;
+			}
+			GlobalScript.turnFlipHand ();
+			//if not flipped, get touch input
+			if (flipped == false && Input.touchCount > 0) {
+				Touch myTouch = Input.touches [0];
+
+				if (myTouch.phase == TouchPhase.Began) {
+					firstSetOnTable = false;
+					touchOrigin = myTouch.position;
+					touchStart = Time.time;
+				} else if (myTouch.phase == TouchPhase.Ended && touchOrigin.x >= 0) {
+					touchLength = 2 - (Time.time - touchStart); //shorter flicks are stronger, clamp to a min of 0
+					if (touchLength < 0) {
+						touchLength = 0;
+					}
+
+					Vector2 touchEnd = myTouch.position;
+					float x = touchLength * ((touchEnd.x - touchOrigin.x) / Screen.width);
+					float y = Mathf.Abs (touchLength * ((touchEnd.y - touchOrigin.y) / Screen.height));
+
+					flickDir = new Vector3 (x, y, y / 3);
+					flickAmount = flickDir.x + flickDir.y + flickDir.x;
+					if (flickAmount < 0.5f) {
+						GlobalScript.tooWeakFlip ();
+					} else {
+						flickPoint = new Vector3 (0, 1.008f, -0.54f);
+						rb.isKinematic = false;
+						rb.AddForceAtPosition (flickDir, flickPoint);
+					}
+					flipped = true;
+					flipTime = Time.time;
+					GlobalScript.showStatusWait ();
+				}
+			}
+
+			if (flipped == true) { // if flipped
+				
+				if (((flipTime > 0 && Time.time - flipTime > GlobalScript.flipWaitTime) || transform.position.y < 0) || 
+					(flickAmount > 0 && flickAmount < 0.5f && Time.time - flipTime > GlobalScript.flipWaitTime * 0.5)) {
+					flipped = false; 
+					firstSetOnTable = true;
+					flipTime = 0;
+
+					ez = Mathf.Round (transform.localEulerAngles.z);
+					ex = Mathf.Round (transform.localEulerAngles.x);
+					if ((ez >= 178 && ez <= 182 && (((ex >= -1 && ex <= 1) ||  (ex >= 359 && ex <= 361)) && transform.position.y >= 0))  || 
+					    (ex >= 178 && ex <= 182 && ((ez >= -1 && ez <= 1) ||  (ez >= 359 && ez <= 361)) && transform.position.y >= 0)){
+						
+						GlobalScript.playSuccessSound ();
+						GlobalScript.wineFlip += 1;
+						StartCoroutine (GlobalScript.dropCoins (32));
+						GlobalScript.wineFlipped ();
+
+					} else {
+						GlobalScript.prevFlipped = false;
+					}
+					moveBackToNeutral = true; //start moving back to starting position
+					rb.velocity = Vector3.zero; //the object has now stopped moving
+					rb.angularVelocity = Vector3.zero; //the object is now no longer rotating
+					rb.isKinematic = true;
+					firstShake = true;
+					GlobalScript.showStatusFlipit ();
+				}	
+			}
+		}
+	}
+
+	void OnCollisionEnter(Collision other){
+		//objects velocity
+		//GlobalScript.soundTime is the time of last sound played for all objects (mobile speaker issues)
+
+		GlobalScript.soundDelta = Time.time - GlobalScript.soundTime;
+		objVel = Mathf.Abs (rb.velocity.x) + Mathf.Abs (rb.velocity.y) + Mathf.Abs (rb.velocity.z);
+		if (GlobalScript.containerSelected == "Wine" && objVel >= (float)1.2 && objVelPrev != objVel) {
+			Debug.Log (objVel);
+			if(other.rigidbody.tag == "Table" && !firstSetOnTable){
+				if(firstShake && (Time.time - flipTime > 0.25f)){
+					StartCoroutine (GlobalScript.Shake (GlobalScript.shakeTime, GlobalScript.shakeMag));
+					firstShake = false;
+					GlobalScript.playBounce ();
+				}
+				else if (GlobalScript.soundDelta > 0.6f && !firstShake) {
+					GlobalScript.playBounce ();
+				}
+			}
+		}
+		objVelPrev = objVel;
+	}
+}
