@@ -25,6 +25,7 @@ namespace UnityEngine
         static readonly List<Routine> routines = new List<Routine>();
         static List<MonoBehaviour> awaking;
         static Touch[] nextTouches = new Touch[0];
+        static readonly List<GameObject> touched = new List<GameObject>();
         static int frameCount;
 
         public static bool quit;
@@ -42,6 +43,7 @@ namespace UnityEngine
             foreach (GameObject gameObject in objects) { gameObject.destroyed = true; }
             objects = new List<GameObject>();
             routines.Clear();
+            touched.Clear();
             pendingScene = -1;
             quit = false;
             activeScene = new Scene { name = scenes[index].name, buildIndex = index };
@@ -71,6 +73,14 @@ namespace UnityEngine
             {
                 if (gameObject.activeSelf) { gameObject.GetComponent<Rigidbody>()?.Step(Time.deltaTime); }
             }
+            foreach (GameObject gameObject in touched)
+            {
+                foreach (Component component in gameObject.components.ToArray())
+                {
+                    if (component is MonoBehaviour behaviour && Runs(behaviour)) { Call(behaviour, "OnMouseDown"); }
+                }
+            }
+            touched.Clear();
             foreach (MonoBehaviour behaviour in behaviours)
             {
                 if (Runs(behaviour)) { Call(behaviour, "Update"); }
@@ -91,13 +101,10 @@ namespace UnityEngine
             if (pendingScene >= 0) { Open(pendingScene); }
         }
 
-        // A touch on the object's collider: its scripts' OnMouseDown.
+        // A touch on the object's collider: its scripts' OnMouseDown in the next frame, after Start and before Update.
         public static void Touch(GameObject gameObject)
         {
-            foreach (MonoBehaviour behaviour in gameObject.components.FindAll(c => c is MonoBehaviour))
-            {
-                if (Runs(behaviour)) { Call(behaviour, "OnMouseDown"); }
-            }
+            touched.Add(gameObject);
         }
 
         // The touches of the next frame.
@@ -116,9 +123,9 @@ namespace UnityEngine
         static void Hit(GameObject gameObject, GameObject other)
         {
             Collision collision = new Collision { gameObject = other, rigidbody = other.GetComponent<Rigidbody>() };
-            foreach (MonoBehaviour behaviour in gameObject.components.FindAll(c => c is MonoBehaviour))
+            foreach (Component component in gameObject.components.ToArray())
             {
-                if (Runs(behaviour)) { Call(behaviour, "OnCollisionEnter", collision); }
+                if (component is MonoBehaviour behaviour && Runs(behaviour)) { Call(behaviour, "OnCollisionEnter", collision); }
             }
         }
 

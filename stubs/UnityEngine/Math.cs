@@ -108,7 +108,7 @@ namespace UnityEngine
 
         static float Degrees(double radians)
         {
-            float degrees = (float)(radians * 180.0 / Math.PI);
+            float degrees = (float)(radians * 180.0 / Math.PI) + 0f; // + 0 turns -0 into 0
             if (degrees < 0f) { degrees += 360f; }
             return degrees >= 360f ? degrees - 360f : degrees;
         }
