@@ -292,7 +292,6 @@ public class IAPPurchases : MonoBehaviour, IStoreListener
     {
         GlobalScript.loading = false;
         GlobalScript.purchasing = false;
-        GlobalScript.purchaseSuccess = false;
         GlobalScript.hideAllLoadingFrames();
 
     }
