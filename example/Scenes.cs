@@ -40,7 +40,7 @@ public static class Scenes
         return made;
     }
 
-    static T Text<T>(string name, float x, float y, float z) where T : Component, new()
+    static T Part<T>(string name, float x, float y, float z) where T : Component, new()
     {
         return Obj(name, x, y, z).AddComponent<T>();
     }
@@ -103,7 +103,7 @@ public static class Scenes
         Body("Stats", 0f, 0f, 1f).AddComponent<MenuStatsScript>();
         Body("GetCoins", 1f, 0f, 1f).AddComponent<IAPScript>();
         Obj("ScoreCoin", 2.75f, 4.2f, 0f);
-        Text<TextMesh>("ScoreText", 2.4f, 4.2f, 0f);
+        Part<TextMesh>("ScoreText", 2.4f, 4.2f, 0f);
         Body("Cube", -2f, 3f, 2f, true).AddComponent<turnCubeScript>();
         Body("Letter", 0f, 3f, 2f, true).AddComponent<turnLetterScript>();
         Obj("Logo", 0f, 3f, 2f).AddComponent<LogoScreenScript>();
@@ -151,18 +151,18 @@ public static class Scenes
         Obj("InaRowStatus", -0.4f, 1.625f, 0f).AddComponent<InaRowStatusScript>();
         Obj("FlipHand", 0.5f, 1.3f, -0.6f).AddComponent<FingerScript>();
         Obj("ScoreCoin", 0.45f, 1.55f, -0.025f);
-        Text<TextMesh>("ScoreText", 0.3f, 1.55f, -0.025f);
+        Part<TextMesh>("ScoreText", 0.3f, 1.55f, -0.025f);
         Body("mp3Player", -0.8f, 1.4f, 0f).AddComponent<mp3PlayerScript>();
-        Text<TextMesh>("SongTitle", -0.8f, 1.5f, 0f);
+        Part<TextMesh>("SongTitle", -0.8f, 1.5f, 0f);
         Obj("pauseMusic", -0.8f, 1.3f, 0f).AddComponent<pauseMusicScript>();
-        Text<TextMesh>("pauseText", -0.8f, 1.25f, 0f);
-        Text<Renderer>("mp3pause", -0.9f, 1.3f, 0f);
-        Text<Renderer>("mp3play", -0.9f, 1.3f, 0f);
+        Part<TextMesh>("pauseText", -0.8f, 1.25f, 0f);
+        Part<Renderer>("mp3pause", -0.9f, 1.3f, 0f);
+        Part<Renderer>("mp3play", -0.9f, 1.3f, 0f);
         Body("mute", -1.7f, -1.6f, -0.4f).AddComponent<MuteScript>();
-        Text<TextMesh>("onText", -1.7f, -1.6f, -0.575f);
-        Text<TextMesh>("offText", -1.7f, -3.6f, -0.575f);
-        Text<Renderer>("muteCylinder", -1.7f, -1.6f, -0.5f);
-        Text<Renderer>("unmuteCylinder", -1.7f, -1.6f, -0.5f);
+        Part<TextMesh>("onText", -1.7f, -1.6f, -0.575f);
+        Part<TextMesh>("offText", -1.7f, -3.6f, -0.575f);
+        Part<Renderer>("muteCylinder", -1.7f, -1.6f, -0.5f);
+        Part<Renderer>("unmuteCylinder", -1.7f, -1.6f, -0.5f);
     }
 
     static void Stats()
@@ -198,7 +198,7 @@ public static class Scenes
         GameObject error = Obj("IAPError", 0f, 1f, -5f);
         Button close = error.AddComponent<Button>();
         close.onClick.AddListener(error.AddComponent<IAPErrorButtonScript>().closeIAPError);
-        Text<Text>("IAPMessage", 0f, 1.2f, -5f);
+        Part<Text>("IAPMessage", 0f, 1.2f, -5f);
         Body("IAPCup", 0f, 2f, 0f).AddComponent<IAPCupScript>();
         Obj("AdStatus", 1f, -1f, 0f).transform.eulerAngles = new Vector3(0f, 180f, 0f);
         Obj("LoadingFrame", 0f, 1f, -6f);
