@@ -11,7 +11,7 @@ namespace UnityEngine
         public static float deltaTime { get; internal set; }
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Stationary, Ended }
 
     public struct Touch
     {

@@ -5,9 +5,9 @@ using System.Collections.Generic;
 namespace UnityEngine.Purchasing
 {
     public enum ProductType { Consumable, NonConsumable }
-    public enum PurchaseProcessingResult { Complete, Pending }
-    public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
-    public enum PurchaseFailureReason { PurchasingUnavailable, ProductUnavailable, UserCancelled, PaymentDeclined, Unknown }
+    public enum PurchaseProcessingResult { Complete }
+    public enum InitializationFailureReason { PurchasingUnavailable }
+    public enum PurchaseFailureReason { PaymentDeclined }
 
     public interface IStoreListener
     {
