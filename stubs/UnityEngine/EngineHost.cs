@@ -97,7 +97,6 @@ namespace UnityEngine
                 objects.Remove(gameObject);
             }
             destroying.Clear();
-            routines.RemoveAll(r => r.owner.gameObject.destroyed);
             if (pendingScene >= 0) { Open(pendingScene); }
         }
 

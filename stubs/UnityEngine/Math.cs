@@ -13,7 +13,6 @@ namespace UnityEngine
 
         public static Vector2 operator -(Vector2 a) { return new Vector2(-a.x, -a.y); }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
-        public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
     }
 
     public struct Vector3
