@@ -108,7 +108,7 @@ public class BottleScript : MonoBehaviour {
                         float touchY = Mathf.Abs(touchLength * ((touchEnd.y - touchOrigin.y)/Screen.height));
                         flickDir = new Vector3(touchX*.5f, touchY, touchY/3f);
                         flickPoint = new Vector3(0,1.008f,-0.53f);
-                        flickAmount = flickDir.x + flickDir.y + flickDir.x;
+                        flickAmount = flickDir.x + flickDir.y + flickDir.z;
 
                         if(flickAmount < 0.7f){
                             GlobalScript.tooWeakFlip();

@@ -107,7 +107,7 @@ public class CerealBoxScript : MonoBehaviour {
                         float touchY = touchLength * ((touchEnd.y - touchOrigin.y)/Screen.height);
                         flickDir = new Vector3(touchX, touchY, touchY/3f);
                         flickPoint = new Vector3(0, 1.008f, -0.54f);
-                        flickAmount = flickDir.x + flickDir.y + flickDir.x;
+                        flickAmount = flickDir.x + flickDir.y + flickDir.z;
 
                         if(flickAmount < 0.5f){
                             GlobalScript.tooWeakFlip();

@@ -119,7 +119,7 @@ public class CupScript : MonoBehaviour {
                         float touchY = Mathf.Abs(touchLength * ((touchEnd.y - touchOrigin.y)/Screen.height));
                         flickDir = new Vector3(touchX*1.25f, touchY*1.25f, touchY/3f);
                         flickPoint = new Vector3(0, 1f,-0.5445f);
-                        flickAmount = flickDir.x + flickDir.y + flickDir.x;
+                        flickAmount = flickDir.x + flickDir.y + flickDir.z;
 
                         if(flickAmount < 0.6f){
                             GlobalScript.tooWeakFlip();

@@ -108,7 +108,7 @@ public class TeaPotScript : MonoBehaviour {
 
 					flickDir = new Vector3 (x, y, y / 3);
 					flickPoint = new Vector3 (0, 1.008f, -0.52f);
-					flickAmount = flickDir.x + flickDir.y + flickDir.x;
+					flickAmount = flickDir.x + flickDir.y + flickDir.z;
 					if (flickAmount < 0.5f) {
 						GlobalScript.tooWeakFlip ();
 					} else {

@@ -92,7 +92,7 @@ public class TrafficConeScript : MonoBehaviour {
 
 					flickDir = new Vector3 (x, y * 0.75f, y / 3);
 					flickPoint = new Vector3 (0, 1.008f, -0.54f);
-					flickAmount = flickDir.x + flickDir.y + flickDir.x;
+					flickAmount = flickDir.x + flickDir.y + flickDir.z;
 	
 					if (flickAmount < 0.6f) {
 						GlobalScript.tooWeakFlip ();

@@ -106,7 +106,7 @@ public class WineScript : MonoBehaviour {
 					float y = Mathf.Abs (touchLength * ((touchEnd.y - touchOrigin.y) / Screen.height));
 
 					flickDir = new Vector3 (x, y, y / 3);
-					flickAmount = flickDir.x + flickDir.y + flickDir.x;
+					flickAmount = flickDir.x + flickDir.y + flickDir.z;
 					if (flickAmount < 0.5f) {
 						GlobalScript.tooWeakFlip ();
 					} else {

@@ -107,6 +107,20 @@ public class JobTests
     }
 
     [Fact]
+    public void Flip_AStrongLeftwardSwipeIsNotTooWeak()
+    {
+        PlayerPrefs.SetInt("bottleLocked", 1);
+        Game.Start();
+        PickTeaPot();
+        Play("swipe 600 200 540 860 0.1");
+        Assert.False(GlobalScript.showSwipeTooSmall);
+        Assert.False(GameObject.Find("TeaPot").GetComponent<Rigidbody>().isKinematic);
+        Play("wait 3.5", "tap Back", "wait 3", "tap bottle", "wait 2.5", "swipe 600 200 540 860 0.1");
+        Assert.False(GlobalScript.showSwipeTooSmall);
+        Assert.False(GameObject.Find("bottle").GetComponent<Rigidbody>().isKinematic);
+    }
+
+    [Fact]
     public void Flip_ATippedLandingEndsTheStreakAndCountsNothing()
     {
         PickTeaPot();
@@ -194,7 +208,7 @@ public class JobTests
         Play("tap RemoveAds");
         Assert.Equal(1, GlobalScript.noAds);
         Assert.Equal(1, PlayerPrefs.GetInt("noAds"));
-        Assert.Equal(new Vector3(0f, 0f, 0f), GameObject.Find("AdStatus").transform.eulerAngles);
+        Assert.Equal(Quaternion.identity, GameObject.Find("AdStatus").transform.rotation);
     }
 
     [Fact]

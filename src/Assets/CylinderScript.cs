@@ -121,7 +121,7 @@ public class CylinderScript : MonoBehaviour
                     float dx = touchLength * ((deltaTouch.x - touchOrigin.x) / Screen.width);
                     float dy = Mathf.Abs(touchLength * ((deltaTouch.y - touchOrigin.y) / Screen.height));
                     flickDir = new Vector3(dx * 0.25f, dy, dy / 2f);
-                    flickAmount = flickDir.x + flickDir.y + flickDir.x;
+                    flickAmount = flickDir.x + flickDir.y + flickDir.z;
                     if (flickAmount < ((float)0.5))
                     {
                         GlobalScript.tooWeakFlip();

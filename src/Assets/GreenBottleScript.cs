@@ -125,7 +125,7 @@ public class GreenBottleScript : MonoBehaviour
                     float dy = Mathf.Abs(touchLength * ((deltaTouch.y - touchOrigin.y) / Screen.height));
                     flickDir = new Vector3(dx, dy, dy / 3f);
                     flickPoint = new Vector3(0f, 1.008f, -0.53f);
-                    flickAmount = flickDir.x + flickDir.y + flickDir.x;
+                    flickAmount = flickDir.x + flickDir.y + flickDir.z;
                     if (flickAmount < ((float)0.7))
                     {
                         GlobalScript.tooWeakFlip();

@@ -249,7 +249,7 @@ public class IAPPurchases : MonoBehaviour, IStoreListener
 
             if (GlobalScript.noAds == 1)
             {
-                GlobalScript.AdStatus.transform.rotation = new Quaternion(0, 0, 0, 0);
+                GlobalScript.AdStatus.transform.rotation = Quaternion.identity;
             }
 
         }

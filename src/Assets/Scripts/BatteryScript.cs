@@ -114,7 +114,7 @@ public class BatteryScript : MonoBehaviour {
 
 					flickPoint = new Vector3(0,1.05f,-0.501f);
 
-					flickAmount = flickDir.x + flickDir.y + flickDir.x;
+					flickAmount = flickDir.x + flickDir.y + flickDir.z;
 					if(flickAmount < 0.5f){
 						GlobalScript.tooWeakFlip();
 					}

@@ -66,7 +66,7 @@ public class GlobalScript : MonoBehaviour
         AdStatus = GameObject.Find("AdStatus");
         if (AdStatus != null && noAds == 1)
         {
-            AdStatus.transform.rotation = new Quaternion(0, 0, 0, 0);
+            AdStatus.transform.rotation = Quaternion.identity;
         }
 
         //the locks of unlocked objects fall away, or a reopened menu would charge again

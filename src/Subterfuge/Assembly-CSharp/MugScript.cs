@@ -159,7 +159,7 @@ public class MugScript : MonoBehaviour
 					this.dy = Mathf.Abs(this.touchLength * ((position.y - this.touchOrigin.y) / Screen.height));
 					this.flickDir = new Vector3(this.dx, this.dy, this.dy / 3f);
 					this.flickPoint = new Vector3(0f, 1.008f, -0.53f);
-					this.flickAmount = this.flickDir.x + this.flickDir.y + this.flickDir.x;
+					this.flickAmount = this.flickDir.x + this.flickDir.y + this.flickDir.z;
 					bool flag25 = this.flickAmount < 0.5f;
 					if (flag25)
 					{

@@ -226,7 +226,7 @@ public class NeutralObjectStartScript : MonoBehaviour
 					this.flickDir = new Vector3(num, num2 * 2.75f, num2 * 1.05f);
 					this.flickPoint = new Vector3(0f, 1.2f, -0.45f);
 				}
-				this.flickAmount = this.flickDir.x + this.flickDir.y + this.flickDir.x;
+				this.flickAmount = this.flickDir.x + this.flickDir.y + this.flickDir.z;
 				bool flag32 = (this.flickAmount < 0.8f && base.name != "dumptruck") || (this.flickAmount < 1.5f && base.name == "dumptruck");
 				if (flag32)
 				{

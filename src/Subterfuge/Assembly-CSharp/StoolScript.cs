@@ -126,7 +126,7 @@ public class StoolScript : MonoBehaviour
 					float num2 = Mathf.Abs(this.touchLength * ((position.y - this.touchOrigin.y) / Screen.height));
 					this.flickDir = new Vector3(num, num2 * 2.5f, num2 * 1.25f);
 					this.flickPoint = new Vector3(0f, 1.2f, -0.45f);
-					this.flickAmount = this.flickDir.x + this.flickDir.y + this.flickDir.x;
+					this.flickAmount = this.flickDir.x + this.flickDir.y + this.flickDir.z;
 					bool flag12 = this.flickAmount < 0.8f;
 					if (flag12)
 					{

@@ -145,7 +145,7 @@ public class StumpScript : MonoBehaviour
 					float num2 = Mathf.Abs(this.touchLength * ((position.y - this.touchOrigin.y) / Screen.height));
 					this.flickDir = new Vector3(num, num2, num2 * 0.5f);
 					this.flickPoint = new Vector3(0f, 1.2f, -0.45f);
-					this.flickAmount = this.flickDir.x + this.flickDir.y + this.flickDir.x;
+					this.flickAmount = this.flickDir.x + this.flickDir.y + this.flickDir.z;
 					bool flag16 = this.flickAmount < 0.5f;
 					if (flag16)
 					{
