@@ -72,85 +72,69 @@ public class MugScript : MonoBehaviour
 		{
 			base.transform.position = Vector3.Lerp(base.transform.position, this.StartPos, 6f * Time.deltaTime);
 			base.transform.rotation = Quaternion.Lerp(base.transform.rotation, this.StartRot, 6f * Time.deltaTime);
-			bool flag9 = this.StartPos == base.transform.position;
-			if (flag9)
+			if (this.StartPos == base.transform.position)
 			{
 				base.transform.position = this.StartPos;
 				base.transform.rotation = this.StartRot;
 				this.moveBackToNeutral = false;
 			}
 		}
-		bool flag10 = GlobalScript.containerSelected == "Mug";
-		if (flag10)
+		if (GlobalScript.containerSelected == "Mug")
 		{
 			GlobalScript.flipHandRotZ = 130f;
-			bool flag11 = !this.rb.isKinematic;
-			if (flag11)
+			if (!this.rb.isKinematic)
 			{
 				GlobalScript.flipAmount = 180f;
 				this.ez = Mathf.Round(base.transform.localEulerAngles.z);
 				this.ex = Mathf.Round(base.transform.localEulerAngles.x);
-				bool flag12 = this.ez >= 90f && this.ez <= 270f && this.ex >= 270f && this.ex <= 450f;
-				if (flag12)
+				if (this.ez >= 90f && this.ez <= 270f && this.ex >= 270f && this.ex <= 450f)
 				{
-					bool flag13 = base.transform.position.y >= 0f;
-					if (flag13)
+					if (base.transform.position.y >= 0f)
 					{
 						GlobalScript.flipAmount = Mathf.Abs(this.ez - 180f) + Mathf.Abs(this.ex - 360f);
 					}
 				}
-				bool flag14 = this.ez >= 90f && this.ez <= 270f && this.ex >= -90f && this.ex <= 90f;
-				if (flag14)
+				if (this.ez >= 90f && this.ez <= 270f && this.ex >= -90f && this.ex <= 90f)
 				{
-					bool flag15 = base.transform.position.y >= 0f;
-					if (flag15)
+					if (base.transform.position.y >= 0f)
 					{
 						GlobalScript.flipAmount = Mathf.Abs(this.ez - 180f) + Mathf.Abs(this.ex);
 					}
 				}
-				bool flag16 = this.ex >= 90f && this.ex <= 270f && this.ez >= 270f && this.ez <= 450f;
-				if (flag16)
+				if (this.ex >= 90f && this.ex <= 270f && this.ez >= 270f && this.ez <= 450f)
 				{
-					bool flag17 = base.transform.position.y >= 0f;
-					if (flag17)
+					if (base.transform.position.y >= 0f)
 					{
 						GlobalScript.flipAmount = Mathf.Abs(this.ex - 180f) + Mathf.Abs(this.ez - 360f);
 					}
 				}
-				bool flag18 = this.ex >= 90f && this.ex <= 270f && this.ez >= -90f && this.ez <= 90f;
-				if (flag18)
+				if (this.ex >= 90f && this.ex <= 270f && this.ez >= -90f && this.ez <= 90f)
 				{
-					bool flag19 = base.transform.position.y >= 0f;
-					if (flag19)
+					if (base.transform.position.y >= 0f)
 					{
 						GlobalScript.flipAmount = Mathf.Abs(this.ex - 180f) + Mathf.Abs(this.ez);
 					}
 				}
-				bool flag20 = GlobalScript.flipAmount <= 2f;
-				if (flag20)
+				if (GlobalScript.flipAmount <= 2f)
 				{
 					GlobalScript.flipAmount = 0f;
 				}
 				GlobalScript.flipHandRotZ = (180f - GlobalScript.flipAmount) / 180f * -265f + 130f;
 			}
 			GlobalScript.turnFlipHand();
-			bool flag21 = !this.flipped && Input.touchCount > 0;
-			if (flag21)
+			if (!this.flipped && Input.touchCount > 0)
 			{
 				Touch touch = Input.touches[0];
-				bool flag22 = touch.phase == TouchPhase.Began;
-				if (flag22)
+				if (touch.phase == TouchPhase.Began)
 				{
 					this.firstSetOnTable = false;
 					this.touchOrigin = touch.position;
 					this.touchStart = Time.time;
 				}
-				bool flag23 = touch.phase == TouchPhase.Ended && this.touchOrigin.x >= 0f;
-				if (flag23)
+				if (touch.phase == TouchPhase.Ended && this.touchOrigin.x >= 0f)
 				{
 					this.touchLength = 2f - (Time.time - this.touchStart);
-					bool flag24 = this.touchLength < 0f;
-					if (flag24)
+					if (this.touchLength < 0f)
 					{
 						this.touchLength = 0f;
 					}
@@ -160,8 +144,7 @@ public class MugScript : MonoBehaviour
 					this.flickDir = new Vector3(this.dx, this.dy, this.dy / 3f);
 					this.flickPoint = new Vector3(0f, 1.008f, -0.53f);
 					this.flickAmount = this.flickDir.x + this.flickDir.y + this.flickDir.z;
-					bool flag25 = this.flickAmount < 0.5f;
-					if (flag25)
+					if (this.flickAmount < 0.5f)
 					{
 						GlobalScript.tooWeakFlip();
 					}
@@ -175,19 +158,16 @@ public class MugScript : MonoBehaviour
 					GlobalScript.showStatusWait();
 				}
 			}
-			bool flag26 = this.flipped;
-			if (flag26)
+			if (this.flipped)
 			{
-				bool flag27 = (this.flipTime > 0f && Time.time - this.flipTime > GlobalScript.flipWaitTime) || base.transform.position.y < 0f || (this.flickAmount > 0f && this.flickAmount < 0.5f && Time.time - this.flipTime > GlobalScript.flipWaitTime * 0.5);
-				if (flag27)
+				if ((this.flipTime > 0f && Time.time - this.flipTime > GlobalScript.flipWaitTime) || base.transform.position.y < 0f || (this.flickAmount > 0f && this.flickAmount < 0.5f && Time.time - this.flipTime > GlobalScript.flipWaitTime * 0.5))
 				{
 					this.flipped = false;
 					this.firstSetOnTable = true;
 					this.flipTime = 0f;
 					this.ez = Mathf.Round(base.transform.localEulerAngles.z);
 					this.ex = Mathf.Round(base.transform.localEulerAngles.x);
-					bool flag28 = (this.ez >= 178f && this.ez <= 182f && ((this.ex >= -1f && this.ex <= 1f) || (this.ex >= 359f && this.ex <= 361f)) && base.transform.position.y >= 0f) || (this.ex >= 178f && this.ex <= 182f && ((this.ez >= -1f && this.ez <= 1f) || (this.ez >= 359f && this.ez <= 361f)) && base.transform.position.y >= 0f);
-					if (flag28)
+					if ((this.ez >= 178f && this.ez <= 182f && ((this.ex >= -1f && this.ex <= 1f) || (this.ex >= 359f && this.ex <= 361f)) && base.transform.position.y >= 0f) || (this.ex >= 178f && this.ex <= 182f && ((this.ez >= -1f && this.ez <= 1f) || (this.ez >= 359f && this.ez <= 361f)) && base.transform.position.y >= 0f))
 					{
 						GlobalScript.playSuccessSound();
 						GlobalScript.mugFlip++;
@@ -213,11 +193,9 @@ public class MugScript : MonoBehaviour
 	{
 		GlobalScript.soundDelta = Time.time - GlobalScript.soundTime;
 		this.objVel = Mathf.Abs(this.rb.velocity.x) + Mathf.Abs(this.rb.velocity.y) + Mathf.Abs(this.rb.velocity.z);
-		bool flag = GlobalScript.containerSelected == "Mug" && this.objVel >= 0.75 && this.objVelPrev != this.objVel && other.rigidbody.tag == "Table" && !this.firstSetOnTable;
-		if (flag)
+		if (GlobalScript.containerSelected == "Mug" && this.objVel >= 0.75 && this.objVelPrev != this.objVel && other.rigidbody.tag == "Table" && !this.firstSetOnTable)
 		{
-			bool flag2 = this.firstShake && Time.time - this.flipTime > 0.5f && this.flipTime > 0f;
-			if (flag2)
+			if (this.firstShake && Time.time - this.flipTime > 0.5f && this.flipTime > 0f)
 			{
 				base.StartCoroutine(GlobalScript.Shake(GlobalScript.shakeTime, GlobalScript.shakeMag));
 				this.firstShake = false;
@@ -225,8 +203,7 @@ public class MugScript : MonoBehaviour
 			}
 			else
 			{
-				bool flag3 = GlobalScript.soundDelta > 0.6f;
-				if (flag3)
+				if (GlobalScript.soundDelta > 0.6f)
 				{
 					GlobalScript.playBounce();
 				}

@@ -44,8 +44,7 @@ public class NeutralObjectStartScript : MonoBehaviour
 	private void Start()
 	{
 		this.rb = base.GetComponent<Rigidbody>();
-		bool flag = GlobalScript.containerSelected == base.name;
-		if (flag)
+		if (GlobalScript.containerSelected == base.name)
 		{
 			this.firstShake = true;
 			this.firstSetOnTable = true;
@@ -64,13 +63,11 @@ public class NeutralObjectStartScript : MonoBehaviour
 
 	private void Update()
 	{
-		bool flag = this.moveBackToNeutral;
-		if (flag)
+		if (this.moveBackToNeutral)
 		{
 			base.transform.position = Vector3.Lerp(base.transform.position, this.StartPos, 6f * Time.deltaTime);
 			base.transform.rotation = Quaternion.Lerp(base.transform.rotation, this.StartRot, 6f * Time.deltaTime);
-			bool flag2 = this.StartPos == base.transform.position;
-			if (flag2)
+			if (this.StartPos == base.transform.position)
 			{
 				base.transform.position = this.StartPos;
 				base.transform.rotation = this.StartRot;
@@ -78,35 +75,27 @@ public class NeutralObjectStartScript : MonoBehaviour
 			}
 		}
 		GlobalScript.flipHandRotZ = 130f;
-		bool flag3 = !this.rb.isKinematic;
-		if (flag3)
+		if (!this.rb.isKinematic)
 		{
 			GlobalScript.flipAmount = 0f;
 			this.ex = Mathf.Round(base.transform.localEulerAngles.x);
 			this.ez = Mathf.Round(base.transform.localEulerAngles.z);
-			bool flag4 = base.name == "dumptruck";
-			if (flag4)
+			if (base.name == "dumptruck")
 			{
-				bool flag5 = this.ex >= 45f && this.ex <= 130f && this.ez >= 225f && this.ez <= 305f;
-				if (flag5)
+				if (this.ex >= 45f && this.ex <= 130f && this.ez >= 225f && this.ez <= 305f)
 				{
-					bool flag6 = base.transform.position.y >= 0f;
-					if (flag6)
+					if (base.transform.position.y >= 0f)
 					{
 						GlobalScript.flipAmount = Mathf.Abs(this.ex) + Mathf.Abs(this.ez - 180f);
 					}
 				}
-				bool flag7 = this.ex >= 45f && this.ex <= 130f;
-				if (flag7)
+				if (this.ex >= 45f && this.ex <= 130f)
 				{
-					bool flag8 = !(this.ez >= 225f && this.ez <= 305f);
-					if (flag8)
+					if (!(this.ez >= 225f && this.ez <= 305f))
 					{
-						bool flag9 = base.transform.position.y >= 0f;
-						if (flag9)
+						if (base.transform.position.y >= 0f)
 						{
-							bool flag10 = this.ex > 90f;
-							if (flag10)
+							if (this.ex > 90f)
 							{
 								GlobalScript.flipAmount = (90f - (this.ex - 90f)) * 2f;
 							}
@@ -117,39 +106,30 @@ public class NeutralObjectStartScript : MonoBehaviour
 						}
 					}
 				}
-				bool flag11 = this.ex >= 45f && this.ex <= 130f;
-				if (!flag11)
+				if (!(this.ex >= 45f && this.ex <= 130f))
 				{
-					bool flag12 = this.ez >= 225f && this.ez <= 305f;
-					if (flag12)
+					if (this.ez >= 225f && this.ez <= 305f)
 					{
-						bool flag13 = base.transform.position.y >= 0f;
-						if (flag13)
+						if (base.transform.position.y >= 0f)
 						{
 							GlobalScript.flipAmount = 2f * Mathf.Abs(this.ez - 180f);
 						}
 					}
 				}
 			}
-			bool flag14 = base.name == "marker";
-			if (flag14)
+			if (base.name == "marker")
 			{
-				bool flag15 = this.ex >= 270f || this.ex <= 90f;
-				if (flag15)
+				if (this.ex >= 270f || this.ex <= 90f)
 				{
-					bool flag16 = this.ez >= 180f && this.ez <= 360f;
-					if (flag16)
+					if (this.ez >= 180f && this.ez <= 360f)
 					{
-						bool flag17 = base.transform.position.y >= 0f;
-						if (flag17)
+						if (base.transform.position.y >= 0f)
 						{
-							bool flag18 = this.ex >= 270f;
-							if (flag18)
+							if (this.ex >= 270f)
 							{
 								GlobalScript.flipAmount = Mathf.Abs(this.ex - 360f) + Mathf.Abs(this.ez - 270f);
 							}
-							bool flag19 = this.ex <= 90f;
-							if (flag19)
+							if (this.ex <= 90f)
 							{
 								GlobalScript.flipAmount = Mathf.Abs(this.ex) + Mathf.Abs(this.ez - 270f);
 							}
@@ -157,25 +137,19 @@ public class NeutralObjectStartScript : MonoBehaviour
 					}
 				}
 			}
-			bool flag20 = base.name == "discus";
-			if (flag20)
+			if (base.name == "discus")
 			{
-				bool flag21 = this.ex >= 280f || this.ex <= 80f;
-				if (flag21)
+				if (this.ex >= 280f || this.ex <= 80f)
 				{
-					bool flag22 = this.ez >= 280f || this.ez <= 80f;
-					if (flag22)
+					if (this.ez >= 280f || this.ez <= 80f)
 					{
-						bool flag23 = base.transform.position.y >= 0f;
-						if (flag23)
+						if (base.transform.position.y >= 0f)
 						{
-							bool flag24 = this.ex >= 280f;
-							if (flag24)
+							if (this.ex >= 280f)
 							{
 								this.ex = Mathf.Abs(this.ex - 360f);
 							}
-							bool flag25 = this.ex <= 80f;
-							if (flag25)
+							if (this.ex <= 80f)
 							{
 								this.ez = Mathf.Abs(this.ez - 360f);
 							}
@@ -184,39 +158,33 @@ public class NeutralObjectStartScript : MonoBehaviour
 					}
 				}
 			}
-			bool flag26 = GlobalScript.flipAmount <= 2f;
-			if (flag26)
+			if (GlobalScript.flipAmount <= 2f)
 			{
 				GlobalScript.flipAmount = 0f;
 			}
 			GlobalScript.flipHandRotZ = GlobalScript.flipAmount / 180f * -265f + 130f;
 		}
 		GlobalScript.turnFlipHand();
-		bool flag27 = !this.flipped && Input.touchCount > 0;
-		if (flag27)
+		if (!this.flipped && Input.touchCount > 0)
 		{
 			Touch touch = Input.touches[0];
-			bool flag28 = touch.phase == TouchPhase.Began;
-			if (flag28)
+			if (touch.phase == TouchPhase.Began)
 			{
 				this.firstSetOnTable = false;
 				this.touchOrigin = touch.position;
 				this.touchStart = Time.time;
 			}
-			bool flag29 = touch.phase == TouchPhase.Ended && this.touchOrigin.x >= 0f;
-			if (flag29)
+			if (touch.phase == TouchPhase.Ended && this.touchOrigin.x >= 0f)
 			{
 				this.touchLength = 2f - (Time.time - this.touchStart);
-				bool flag30 = this.touchLength < 0f;
-				if (flag30)
+				if (this.touchLength < 0f)
 				{
 					this.touchLength = 0f;
 				}
 				Vector2 position = touch.position;
 				float num = this.touchLength * ((position.x - this.touchOrigin.x) / Screen.width);
 				float num2 = Mathf.Abs(this.touchLength * ((position.y - this.touchOrigin.y) / Screen.height));
-				bool flag31 = base.name == "discus";
-				if (flag31)
+				if (base.name == "discus")
 				{
 					this.flickDir = new Vector3(num * 0.8f, num2 * 3f, num2 * 1.1f);
 					this.flickPoint = new Vector3(0.01f, 1.3f, -0.46f);
@@ -227,8 +195,7 @@ public class NeutralObjectStartScript : MonoBehaviour
 					this.flickPoint = new Vector3(0f, 1.2f, -0.45f);
 				}
 				this.flickAmount = this.flickDir.x + this.flickDir.y + this.flickDir.z;
-				bool flag32 = (this.flickAmount < 0.8f && base.name != "dumptruck") || (this.flickAmount < 1.5f && base.name == "dumptruck");
-				if (flag32)
+				if ((this.flickAmount < 0.8f && base.name != "dumptruck") || (this.flickAmount < 1.5f && base.name == "dumptruck"))
 				{
 					GlobalScript.tooWeakFlip();
 				}
@@ -244,11 +211,9 @@ public class NeutralObjectStartScript : MonoBehaviour
 				GlobalScript.showStatusWait();
 			}
 		}
-		bool flag33 = this.flipped;
-		if (flag33)
+		if (this.flipped)
 		{
-			bool flag34 = (this.flipTime > 0f && Time.time - this.flipTime > GlobalScript.flipWaitTime) || base.transform.position.y < 0f || (this.flickAmount > 0f && this.flickAmount < 0.5f && Time.time - this.flipTime > GlobalScript.flipWaitTime * 0.5);
-			if (flag34)
+			if ((this.flipTime > 0f && Time.time - this.flipTime > GlobalScript.flipWaitTime) || base.transform.position.y < 0f || (this.flickAmount > 0f && this.flickAmount < 0.5f && Time.time - this.flipTime > GlobalScript.flipWaitTime * 0.5))
 			{
 				this.flipped = false;
 				this.firstSetOnTable = true;
@@ -268,9 +233,7 @@ public class NeutralObjectStartScript : MonoBehaviour
 					", Y=",
 					base.transform.position.y
 				}));
-				bool flag35 = (base.name == "dumptruck" && this.ex >= 85f && this.ex <= 95f) || (base.name == "marker" && ((this.ex >= 355f || this.ex <= 5f) && (this.ez >= 265f && this.ez <= 275f)) || (base.name == "discus" && (this.ex >= 355f || this.ex <= 5f) && (this.ez >= 355f || this.ez <= 5f)));
-				bool flag36 = flag35 && base.transform.position.y >= 0f;
-				if (flag36)
+				if (((base.name == "dumptruck" && this.ex >= 85f && this.ex <= 95f) || (base.name == "marker" && ((this.ex >= 355f || this.ex <= 5f) && (this.ez >= 265f && this.ez <= 275f)) || (base.name == "discus" && (this.ex >= 355f || this.ex <= 5f) && (this.ez >= 355f || this.ez <= 5f)))) && base.transform.position.y >= 0f)
 				{
 					Debug.Log(string.Concat(new object[]
 					{
@@ -280,22 +243,19 @@ public class NeutralObjectStartScript : MonoBehaviour
 						base.transform.localEulerAngles
 					}));
 					GlobalScript.playSuccessSound();
-					bool flag37 = GlobalScript.containerSelected == "discus";
-					if (flag37)
+					if (GlobalScript.containerSelected == "discus")
 					{
 						GlobalScript.discusFlip++;
 						GlobalScript.discusFlipped();
 						base.StartCoroutine(GlobalScript.dropCoins(8));
 					}
-					bool flag38 = GlobalScript.containerSelected == "marker";
-					if (flag38)
+					if (GlobalScript.containerSelected == "marker")
 					{
 						GlobalScript.markerFlip++;
 						GlobalScript.markerFlipped();
 						base.StartCoroutine(GlobalScript.dropCoins(8));
 					}
-					bool flag39 = GlobalScript.containerSelected == "dumptruck";
-					if (flag39)
+					if (GlobalScript.containerSelected == "dumptruck")
 					{
 						GlobalScript.dumptruckFlip++;
 						GlobalScript.dumptruckFlipped();
@@ -320,11 +280,9 @@ public class NeutralObjectStartScript : MonoBehaviour
 	{
 		GlobalScript.soundDelta = Time.time - GlobalScript.soundTime;
 		this.objVel = Mathf.Abs(this.rb.velocity.x) + Mathf.Abs(this.rb.velocity.y) + Mathf.Abs(this.rb.velocity.z);
-		bool flag = this.objVel >= 0.75 && this.objVelPrev != this.objVel && other.rigidbody.tag == "Table" && !this.firstSetOnTable;
-		if (flag)
+		if (this.objVel >= 0.75 && this.objVelPrev != this.objVel && other.rigidbody.tag == "Table" && !this.firstSetOnTable)
 		{
-			bool flag2 = this.firstShake && Time.time - this.flipTime > 0.2f;
-			if (flag2)
+			if (this.firstShake && Time.time - this.flipTime > 0.2f)
 			{
 				base.StartCoroutine(GlobalScript.Shake(GlobalScript.shakeTime, GlobalScript.shakeMag));
 				this.firstShake = false;
@@ -332,8 +290,7 @@ public class NeutralObjectStartScript : MonoBehaviour
 			}
 			else
 			{
-				bool flag3 = GlobalScript.soundDelta > 0.3f;
-				if (flag3)
+				if (GlobalScript.soundDelta > 0.3f)
 				{
 					GlobalScript.playBounce();
 				}

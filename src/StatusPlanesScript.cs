@@ -15,15 +15,13 @@ public class StatusPlanesScript : MonoBehaviour
 	private void Update()
 	{
 		Vector3 eulerAngles = base.transform.eulerAngles;
-		bool flag = GlobalScript.statusPlanesSide == "FlipIt";
-		if (flag)
+		if (GlobalScript.statusPlanesSide == "FlipIt")
 		{
 			base.transform.position = Vector3.Lerp(base.transform.position, this.swipeTooSmallFlipItPos, 3f * Time.deltaTime);
 			eulerAngles.y = Mathf.Lerp(eulerAngles.y, 0f, Time.deltaTime * 3f);
 			base.transform.eulerAngles = eulerAngles;
 		}
-		bool flag2 = GlobalScript.statusPlanesSide == "Wait";
-		if (flag2)
+		if (GlobalScript.statusPlanesSide == "Wait")
 		{
 			base.transform.position = Vector3.Lerp(base.transform.position, this.swipeTooSmallWaitPos, 9f * Time.deltaTime);
 			eulerAngles.y = Mathf.Lerp(eulerAngles.y, 180f, Time.deltaTime * 9f);

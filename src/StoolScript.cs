@@ -43,8 +43,7 @@ public class StoolScript : MonoBehaviour
 
 	private void Start()
 	{
-		bool flag = GlobalScript.containerSelected == "stool";
-		if (flag)
+		if (GlobalScript.containerSelected == "stool")
 		{
 			this.rb = base.GetComponent<Rigidbody>();
 			this.firstShake = true;
@@ -62,62 +61,51 @@ public class StoolScript : MonoBehaviour
 
 	private void Update()
 	{
-		bool flag = this.moveBackToNeutral;
-		if (flag)
+		if (this.moveBackToNeutral)
 		{
 			base.transform.position = Vector3.Lerp(base.transform.position, this.StartPos, 6f * Time.deltaTime);
 			base.transform.rotation = Quaternion.Lerp(base.transform.rotation, this.StartRot, 6f * Time.deltaTime);
-			bool flag2 = this.StartPos == base.transform.position;
-			if (flag2)
+			if (this.StartPos == base.transform.position)
 			{
 				base.transform.position = this.StartPos;
 				base.transform.rotation = this.StartRot;
 				this.moveBackToNeutral = false;
 			}
 		}
-		bool flag3 = GlobalScript.containerSelected == "stool";
-		if (flag3)
+		if (GlobalScript.containerSelected == "stool")
 		{
 			GlobalScript.flipHandRotZ = 130f;
-			bool flag4 = !this.rb.isKinematic;
-			if (flag4)
+			if (!this.rb.isKinematic)
 			{
 				GlobalScript.flipAmount = 90f;
 				this.ex = Mathf.Round(base.transform.localEulerAngles.x);
-				bool flag5 = this.ex >= 180f && this.ex <= 360f;
-				if (flag5)
+				if (this.ex >= 180f && this.ex <= 360f)
 				{
-					bool flag6 = base.transform.position.y >= 0f;
-					if (flag6)
+					if (base.transform.position.y >= 0f)
 					{
 						GlobalScript.flipAmount = Mathf.Abs(this.ex - 270f);
 					}
 				}
-				bool flag7 = GlobalScript.flipAmount <= 2f;
-				if (flag7)
+				if (GlobalScript.flipAmount <= 2f)
 				{
 					GlobalScript.flipAmount = 0f;
 				}
 				GlobalScript.flipHandRotZ = (90f - GlobalScript.flipAmount) / 90f * -265f + 130f;
 			}
 			GlobalScript.turnFlipHand();
-			bool flag8 = !this.flipped && Input.touchCount > 0;
-			if (flag8)
+			if (!this.flipped && Input.touchCount > 0)
 			{
 				Touch touch = Input.touches[0];
-				bool flag9 = touch.phase == TouchPhase.Began;
-				if (flag9)
+				if (touch.phase == TouchPhase.Began)
 				{
 					this.firstSetOnTable = false;
 					this.touchOrigin = touch.position;
 					this.touchStart = Time.time;
 				}
-				bool flag10 = touch.phase == TouchPhase.Ended && this.touchOrigin.x >= 0f;
-				if (flag10)
+				if (touch.phase == TouchPhase.Ended && this.touchOrigin.x >= 0f)
 				{
 					this.touchLength = 2f - (Time.time - this.touchStart);
-					bool flag11 = this.touchLength < 0f;
-					if (flag11)
+					if (this.touchLength < 0f)
 					{
 						this.touchLength = 0f;
 					}
@@ -127,8 +115,7 @@ public class StoolScript : MonoBehaviour
 					this.flickDir = new Vector3(num, num2 * 2.5f, num2 * 1.25f);
 					this.flickPoint = new Vector3(0f, 1.2f, -0.45f);
 					this.flickAmount = this.flickDir.x + this.flickDir.y + this.flickDir.z;
-					bool flag12 = this.flickAmount < 0.8f;
-					if (flag12)
+					if (this.flickAmount < 0.8f)
 					{
 						GlobalScript.tooWeakFlip();
 					}
@@ -143,11 +130,9 @@ public class StoolScript : MonoBehaviour
 					GlobalScript.showStatusWait();
 				}
 			}
-			bool flag13 = this.flipped;
-			if (flag13)
+			if (this.flipped)
 			{
-				bool flag14 = (this.flipTime > 0f && Time.time - this.flipTime > GlobalScript.flipWaitTime) || base.transform.position.y < 0f || (this.flickAmount > 0f && this.flickAmount < 0.5f && Time.time - this.flipTime > GlobalScript.flipWaitTime * 0.5);
-				if (flag14)
+				if ((this.flipTime > 0f && Time.time - this.flipTime > GlobalScript.flipWaitTime) || base.transform.position.y < 0f || (this.flickAmount > 0f && this.flickAmount < 0.5f && Time.time - this.flipTime > GlobalScript.flipWaitTime * 0.5))
 				{
 					this.flipped = false;
 					this.firstSetOnTable = true;
@@ -164,9 +149,7 @@ public class StoolScript : MonoBehaviour
 						", ",
 						this.ez
 					}));
-					bool flag15 = this.ex >= 268f && this.ex <= 272f;
-					bool flag16 = flag15 && base.transform.position.y >= 0f;
-					if (flag16)
+					if (this.ex >= 268f && this.ex <= 272f && base.transform.position.y >= 0f)
 					{
 						GlobalScript.playSuccessSound();
 						GlobalScript.stoolFlip++;
@@ -192,11 +175,9 @@ public class StoolScript : MonoBehaviour
 	{
 		GlobalScript.soundDelta = Time.time - GlobalScript.soundTime;
 		this.objVel = Mathf.Abs(this.rb.velocity.x) + Mathf.Abs(this.rb.velocity.y) + Mathf.Abs(this.rb.velocity.z);
-		bool flag = GlobalScript.containerSelected == "stool" && this.objVel >= 0.75 && this.objVelPrev != this.objVel && other.rigidbody.tag == "Table" && !this.firstSetOnTable;
-		if (flag)
+		if (GlobalScript.containerSelected == "stool" && this.objVel >= 0.75 && this.objVelPrev != this.objVel && other.rigidbody.tag == "Table" && !this.firstSetOnTable)
 		{
-			bool flag2 = this.firstShake && Time.time - this.flipTime > 0.2f;
-			if (flag2)
+			if (this.firstShake && Time.time - this.flipTime > 0.2f)
 			{
 				base.StartCoroutine(GlobalScript.Shake(GlobalScript.shakeTime, GlobalScript.shakeMag));
 				this.firstShake = false;
@@ -204,8 +185,7 @@ public class StoolScript : MonoBehaviour
 			}
 			else
 			{
-				bool flag3 = GlobalScript.soundDelta > 0.3f;
-				if (flag3)
+				if (GlobalScript.soundDelta > 0.3f)
 				{
 					GlobalScript.playBounce();
 				}

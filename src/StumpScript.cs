@@ -43,8 +43,7 @@ public class StumpScript : MonoBehaviour
 
 	private void Start()
 	{
-		bool flag = GlobalScript.containerSelected == "stump";
-		if (flag)
+		if (GlobalScript.containerSelected == "stump")
 		{
 			this.rb = base.GetComponent<Rigidbody>();
 			this.firstShake = true;
@@ -62,81 +61,66 @@ public class StumpScript : MonoBehaviour
 
 	private void Update()
 	{
-		bool flag = this.moveBackToNeutral;
-		if (flag)
+		if (this.moveBackToNeutral)
 		{
 			base.transform.position = Vector3.Lerp(base.transform.position, this.StartPos, 6f * Time.deltaTime);
 			base.transform.rotation = Quaternion.Lerp(base.transform.rotation, this.StartRot, 6f * Time.deltaTime);
-			bool flag2 = this.StartPos == base.transform.position;
-			if (flag2)
+			if (this.StartPos == base.transform.position)
 			{
 				base.transform.position = this.StartPos;
 				base.transform.rotation = this.StartRot;
 				this.moveBackToNeutral = false;
 			}
 		}
-		bool flag3 = GlobalScript.containerSelected == "stump";
-		if (flag3)
+		if (GlobalScript.containerSelected == "stump")
 		{
 			GlobalScript.flipHandRotZ = 130f;
-			bool flag4 = !this.rb.isKinematic;
-			if (flag4)
+			if (!this.rb.isKinematic)
 			{
 				GlobalScript.flipAmount = 180f;
 				this.ex = Mathf.Round(base.transform.localEulerAngles.x);
 				this.ez = Mathf.Round(base.transform.localEulerAngles.z);
-				bool flag5 = this.ex >= -17f && this.ex <= 163f;
-				if (flag5)
+				if (this.ex >= -17f && this.ex <= 163f)
 				{
-					bool flag6 = base.transform.position.y >= 0f;
-					if (flag6)
+					if (base.transform.position.y >= 0f)
 					{
 						GlobalScript.flipAmount = Mathf.Abs(this.ex - 73f);
 					}
 				}
-				bool flag7 = this.ez >= 48f && this.ez <= 228f;
-				if (flag7)
+				if (this.ez >= 48f && this.ez <= 228f)
 				{
-					bool flag8 = base.transform.position.y >= 0f;
-					if (flag8)
+					if (base.transform.position.y >= 0f)
 					{
 						GlobalScript.flipAmount = Mathf.Abs(this.ez - 138f);
 					}
 				}
-				bool flag9 = this.ex >= -17f && this.ex <= 163f && this.ez >= 48f && this.ez <= 228f;
-				if (flag9)
+				if (this.ex >= -17f && this.ex <= 163f && this.ez >= 48f && this.ez <= 228f)
 				{
-					bool flag10 = base.transform.position.y >= 0f;
-					if (flag10)
+					if (base.transform.position.y >= 0f)
 					{
 						GlobalScript.flipAmount = Mathf.Abs(this.ex - 73f) + Mathf.Abs(this.ez - 138f);
 					}
 				}
-				bool flag11 = GlobalScript.flipAmount <= 2f;
-				if (flag11)
+				if (GlobalScript.flipAmount <= 2f)
 				{
 					GlobalScript.flipAmount = 0f;
 				}
 				GlobalScript.flipHandRotZ = (180f - GlobalScript.flipAmount) / 180f * -265f + 130f;
 			}
 			GlobalScript.turnFlipHand();
-			bool flag12 = !this.flipped && Input.touchCount > 0;
-			if (flag12)
+			if (!this.flipped && Input.touchCount > 0)
 			{
 				Touch touch = Input.touches[0];
-				bool flag13 = touch.phase == TouchPhase.Began;
-				if (flag13)
+				if (touch.phase == TouchPhase.Began)
 				{
 					this.firstSetOnTable = false;
 					this.touchOrigin = touch.position;
 					this.touchStart = Time.time;
 				}
-				bool flag14 = touch.phase == TouchPhase.Ended && this.touchOrigin.x >= 0f;
-				if (flag14)
+				if (touch.phase == TouchPhase.Ended && this.touchOrigin.x >= 0f)
 				{
 					this.touchLength = 2f - (Time.time - this.touchStart);
-					bool flag15 = this.touchLength < 0f;
-					if (flag15)
+					if (this.touchLength < 0f)
 					{
 						this.touchLength = 0f;
 					}
@@ -146,8 +130,7 @@ public class StumpScript : MonoBehaviour
 					this.flickDir = new Vector3(num, num2, num2 * 0.5f);
 					this.flickPoint = new Vector3(0f, 1.2f, -0.45f);
 					this.flickAmount = this.flickDir.x + this.flickDir.y + this.flickDir.z;
-					bool flag16 = this.flickAmount < 0.5f;
-					if (flag16)
+					if (this.flickAmount < 0.5f)
 					{
 						GlobalScript.tooWeakFlip();
 					}
@@ -162,11 +145,9 @@ public class StumpScript : MonoBehaviour
 					GlobalScript.showStatusWait();
 				}
 			}
-			bool flag17 = this.flipped;
-			if (flag17)
+			if (this.flipped)
 			{
-				bool flag18 = (this.flipTime > 0f && Time.time - this.flipTime > GlobalScript.flipWaitTime) || base.transform.position.y < 0f || (this.flickAmount > 0f && this.flickAmount < 0.5f && Time.time - this.flipTime > GlobalScript.flipWaitTime * 0.5);
-				if (flag18)
+				if ((this.flipTime > 0f && Time.time - this.flipTime > GlobalScript.flipWaitTime) || base.transform.position.y < 0f || (this.flickAmount > 0f && this.flickAmount < 0.5f && Time.time - this.flipTime > GlobalScript.flipWaitTime * 0.5))
 				{
 					this.flipped = false;
 					this.firstSetOnTable = true;
@@ -183,9 +164,7 @@ public class StumpScript : MonoBehaviour
 						", ",
 						this.ez
 					}));
-					bool flag19 = this.ez >= 134f && this.ez <= 143f && this.ex >= 70f && this.ex <= 76f;
-					bool flag20 = flag19 && base.transform.position.y >= 0f;
-					if (flag20)
+					if (this.ez >= 134f && this.ez <= 143f && this.ex >= 70f && this.ex <= 76f && base.transform.position.y >= 0f)
 					{
 						GlobalScript.playSuccessSound();
 						GlobalScript.stumpFlip++;
@@ -211,11 +190,9 @@ public class StumpScript : MonoBehaviour
 	{
 		GlobalScript.soundDelta = Time.time - GlobalScript.soundTime;
 		this.objVel = Mathf.Abs(this.rb.velocity.x) + Mathf.Abs(this.rb.velocity.y) + Mathf.Abs(this.rb.velocity.z);
-		bool flag = GlobalScript.containerSelected == "stump" && this.objVel >= 0.75 && this.objVelPrev != this.objVel && other.rigidbody.tag == "Table" && !this.firstSetOnTable;
-		if (flag)
+		if (GlobalScript.containerSelected == "stump" && this.objVel >= 0.75 && this.objVelPrev != this.objVel && other.rigidbody.tag == "Table" && !this.firstSetOnTable)
 		{
-			bool flag2 = this.firstShake && Time.time - this.flipTime > 0.2f;
-			if (flag2)
+			if (this.firstShake && Time.time - this.flipTime > 0.2f)
 			{
 				base.StartCoroutine(GlobalScript.Shake(GlobalScript.shakeTime, GlobalScript.shakeMag));
 				this.firstShake = false;
@@ -223,8 +200,7 @@ public class StumpScript : MonoBehaviour
 			}
 			else
 			{
-				bool flag3 = GlobalScript.soundDelta > 0.5f;
-				if (flag3)
+				if (GlobalScript.soundDelta > 0.5f)
 				{
 					GlobalScript.playBounce();
 				}
