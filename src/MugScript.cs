@@ -138,9 +138,9 @@ public class MugScript : MonoBehaviour
 					{
 						this.touchLength = 0f;
 					}
-					Vector2 position = touch.position;
-					this.dx = this.touchLength * ((position.x - this.touchOrigin.x) / Screen.width);
-					this.dy = Mathf.Abs(this.touchLength * ((position.y - this.touchOrigin.y) / Screen.height));
+					Vector2 touchEnd = touch.position;
+					this.dx = this.touchLength * ((touchEnd.x - this.touchOrigin.x) / Screen.width);
+					this.dy = Mathf.Abs(this.touchLength * ((touchEnd.y - this.touchOrigin.y) / Screen.height));
 					this.flickDir = new Vector3(this.dx, this.dy, this.dy / 3f);
 					this.flickPoint = new Vector3(0f, 1.008f, -0.53f);
 					this.flickAmount = this.flickDir.x + this.flickDir.y + this.flickDir.z;

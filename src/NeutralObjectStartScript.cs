@@ -181,17 +181,17 @@ public class NeutralObjectStartScript : MonoBehaviour
 				{
 					this.touchLength = 0f;
 				}
-				Vector2 position = touch.position;
-				float num = this.touchLength * ((position.x - this.touchOrigin.x) / Screen.width);
-				float num2 = Mathf.Abs(this.touchLength * ((position.y - this.touchOrigin.y) / Screen.height));
+				Vector2 touchEnd = touch.position;
+				float dx = this.touchLength * ((touchEnd.x - this.touchOrigin.x) / Screen.width);
+				float dy = Mathf.Abs(this.touchLength * ((touchEnd.y - this.touchOrigin.y) / Screen.height));
 				if (base.name == "discus")
 				{
-					this.flickDir = new Vector3(num * 0.8f, num2 * 3f, num2 * 1.1f);
+					this.flickDir = new Vector3(dx * 0.8f, dy * 3f, dy * 1.1f);
 					this.flickPoint = new Vector3(0.01f, 1.3f, -0.46f);
 				}
 				else
 				{
-					this.flickDir = new Vector3(num, num2 * 2.75f, num2 * 1.05f);
+					this.flickDir = new Vector3(dx, dy * 2.75f, dy * 1.05f);
 					this.flickPoint = new Vector3(0f, 1.2f, -0.45f);
 				}
 				this.flickAmount = this.flickDir.x + this.flickDir.y + this.flickDir.z;
@@ -203,8 +203,7 @@ public class NeutralObjectStartScript : MonoBehaviour
 				{
 					Debug.Log("flickAmount = " + this.flickAmount);
 					this.rb.isKinematic = false;
-					Rigidbody rigidbody = this.rb;
-					rigidbody.AddForceAtPosition(this.flickDir * 125f, this.flickPoint);
+					this.rb.AddForceAtPosition(this.flickDir * 125f, this.flickPoint);
 				}
 				this.flipped = true;
 				this.flipTime = Time.time;
@@ -221,27 +220,10 @@ public class NeutralObjectStartScript : MonoBehaviour
 				this.ex = Mathf.Round(base.transform.localEulerAngles.x);
 				this.ey = Mathf.Round(base.transform.localEulerAngles.y);
 				this.ez = Mathf.Round(base.transform.localEulerAngles.z);
-				Debug.Log(string.Concat(new object[]
-				{
-					base.name,
-					" rot = ",
-					this.ex,
-					", ",
-					this.ey,
-					", ",
-					this.ez,
-					", Y=",
-					base.transform.position.y
-				}));
+				Debug.Log(base.name + " rot = " + this.ex + ", " + this.ey + ", " + this.ez + ", Y=" + base.transform.position.y);
 				if (((base.name == "dumptruck" && this.ex >= 85f && this.ex <= 95f) || (base.name == "marker" && ((this.ex >= 355f || this.ex <= 5f) && (this.ez >= 265f && this.ez <= 275f)) || (base.name == "discus" && (this.ex >= 355f || this.ex <= 5f) && (this.ez >= 355f || this.ez <= 5f)))) && base.transform.position.y >= 0f)
 				{
-					Debug.Log(string.Concat(new object[]
-					{
-						"FLIPPED!!! ",
-						base.name,
-						" rot x = ",
-						base.transform.localEulerAngles
-					}));
+					Debug.Log("FLIPPED!!! " + base.name + " rot x = " + base.transform.localEulerAngles);
 					GlobalScript.playSuccessSound();
 					if (GlobalScript.containerSelected == "discus")
 					{

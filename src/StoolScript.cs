@@ -109,10 +109,10 @@ public class StoolScript : MonoBehaviour
 					{
 						this.touchLength = 0f;
 					}
-					Vector2 position = touch.position;
-					float num = this.touchLength * ((position.x - this.touchOrigin.x) / Screen.width);
-					float num2 = Mathf.Abs(this.touchLength * ((position.y - this.touchOrigin.y) / Screen.height));
-					this.flickDir = new Vector3(num, num2 * 2.5f, num2 * 1.25f);
+					Vector2 touchEnd = touch.position;
+					float dx = this.touchLength * ((touchEnd.x - this.touchOrigin.x) / Screen.width);
+					float dy = Mathf.Abs(this.touchLength * ((touchEnd.y - this.touchOrigin.y) / Screen.height));
+					this.flickDir = new Vector3(dx, dy * 2.5f, dy * 1.25f);
 					this.flickPoint = new Vector3(0f, 1.2f, -0.45f);
 					this.flickAmount = this.flickDir.x + this.flickDir.y + this.flickDir.z;
 					if (this.flickAmount < 0.8f)
@@ -122,8 +122,7 @@ public class StoolScript : MonoBehaviour
 					else
 					{
 						this.rb.isKinematic = false;
-						Rigidbody rigidbody = this.rb;
-						rigidbody.AddForceAtPosition(this.flickDir * 125f, this.flickPoint);
+						this.rb.AddForceAtPosition(this.flickDir * 125f, this.flickPoint);
 					}
 					this.flipped = true;
 					this.flipTime = Time.time;
@@ -140,15 +139,7 @@ public class StoolScript : MonoBehaviour
 					this.ex = Mathf.Round(base.transform.localEulerAngles.x);
 					this.ey = Mathf.Round(base.transform.localEulerAngles.y);
 					this.ez = Mathf.Round(base.transform.localEulerAngles.z);
-					Debug.Log(string.Concat(new object[]
-					{
-						"stool rot = ",
-						this.ex,
-						", ",
-						this.ey,
-						", ",
-						this.ez
-					}));
+					Debug.Log("stool rot = " + this.ex + ", " + this.ey + ", " + this.ez);
 					if (this.ex >= 268f && this.ex <= 272f && base.transform.position.y >= 0f)
 					{
 						GlobalScript.playSuccessSound();

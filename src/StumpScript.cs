@@ -124,10 +124,10 @@ public class StumpScript : MonoBehaviour
 					{
 						this.touchLength = 0f;
 					}
-					Vector2 position = touch.position;
-					float num = this.touchLength * ((position.x - this.touchOrigin.x) / Screen.width);
-					float num2 = Mathf.Abs(this.touchLength * ((position.y - this.touchOrigin.y) / Screen.height));
-					this.flickDir = new Vector3(num, num2, num2 * 0.5f);
+					Vector2 touchEnd = touch.position;
+					float dx = this.touchLength * ((touchEnd.x - this.touchOrigin.x) / Screen.width);
+					float dy = Mathf.Abs(this.touchLength * ((touchEnd.y - this.touchOrigin.y) / Screen.height));
+					this.flickDir = new Vector3(dx, dy, dy * 0.5f);
 					this.flickPoint = new Vector3(0f, 1.2f, -0.45f);
 					this.flickAmount = this.flickDir.x + this.flickDir.y + this.flickDir.z;
 					if (this.flickAmount < 0.5f)
@@ -137,8 +137,7 @@ public class StumpScript : MonoBehaviour
 					else
 					{
 						this.rb.isKinematic = false;
-						Rigidbody rigidbody = this.rb;
-						rigidbody.AddForceAtPosition(this.flickDir * 180f, this.flickPoint);
+						this.rb.AddForceAtPosition(this.flickDir * 180f, this.flickPoint);
 					}
 					this.flipped = true;
 					this.flipTime = Time.time;
@@ -155,15 +154,7 @@ public class StumpScript : MonoBehaviour
 					this.ex = Mathf.Round(base.transform.localEulerAngles.x);
 					this.ey = Mathf.Round(base.transform.localEulerAngles.y);
 					this.ez = Mathf.Round(base.transform.localEulerAngles.z);
-					Debug.Log(string.Concat(new object[]
-					{
-						"stool rot = ",
-						this.ex,
-						", ",
-						this.ey,
-						", ",
-						this.ez
-					}));
+					Debug.Log("stool rot = " + this.ex + ", " + this.ey + ", " + this.ez);
 					if (this.ez >= 134f && this.ez <= 143f && this.ex >= 70f && this.ex <= 76f && base.transform.position.y >= 0f)
 					{
 						GlobalScript.playSuccessSound();

@@ -116,10 +116,10 @@ public class CylinderScript : MonoBehaviour
                     {
                         touchLength = 0f;
                     }
-                    Vector2 deltaTouch = myTouch.position;
+                    Vector2 touchEnd = myTouch.position;
 
-                    float dx = touchLength * ((deltaTouch.x - touchOrigin.x) / Screen.width);
-                    float dy = Mathf.Abs(touchLength * ((deltaTouch.y - touchOrigin.y) / Screen.height));
+                    float dx = touchLength * ((touchEnd.x - touchOrigin.x) / Screen.width);
+                    float dy = Mathf.Abs(touchLength * ((touchEnd.y - touchOrigin.y) / Screen.height));
                     flickDir = new Vector3(dx * 0.25f, dy, dy / 2f);
                     flickAmount = flickDir.x + flickDir.y + flickDir.z;
                     if (flickAmount < ((float)0.5))

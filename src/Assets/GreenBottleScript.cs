@@ -119,10 +119,10 @@ public class GreenBottleScript : MonoBehaviour
                     {
                         touchLength = 0f;
                     }
-                    Vector2 deltaTouch = myTouch.position;
+                    Vector2 touchEnd = myTouch.position;
 
-                    float dx = touchLength * ((deltaTouch.x - touchOrigin.x) / Screen.width);
-                    float dy = Mathf.Abs(touchLength * ((deltaTouch.y - touchOrigin.y) / Screen.height));
+                    float dx = touchLength * ((touchEnd.x - touchOrigin.x) / Screen.width);
+                    float dy = Mathf.Abs(touchLength * ((touchEnd.y - touchOrigin.y) / Screen.height));
                     flickDir = new Vector3(dx, dy, dy / 3f);
                     flickPoint = new Vector3(0f, 1.008f, -0.53f);
                     flickAmount = flickDir.x + flickDir.y + flickDir.z;
