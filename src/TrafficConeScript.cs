@@ -141,7 +141,7 @@ public class TrafficConeScript : MonoBehaviour {
 
 		GlobalScript.soundDelta = Time.time - GlobalScript.soundTime;
 		objVel = Mathf.Abs (rb.velocity.x) + Mathf.Abs (rb.velocity.y) + Mathf.Abs (rb.velocity.z);
-		if (GlobalScript.containerSelected == "TrafficCone" && objVel >= (float)0.75 && objVelPrev != objVel && other.rigidbody.tag == "Table" && !firstSetOnTable) {
+		if (GlobalScript.containerSelected == "TrafficCone" && objVel >= 0.75f && objVelPrev != objVel && other.rigidbody.tag == "Table" && !firstSetOnTable) {
 			if (firstShake && Time.time - flipTime > 0.2f) {
 				StartCoroutine (GlobalScript.Shake (GlobalScript.shakeTime, GlobalScript.shakeMag));
 				firstShake = false;

@@ -158,7 +158,7 @@ public class WineScript : MonoBehaviour {
 
 		GlobalScript.soundDelta = Time.time - GlobalScript.soundTime;
 		objVel = Mathf.Abs (rb.velocity.x) + Mathf.Abs (rb.velocity.y) + Mathf.Abs (rb.velocity.z);
-		if (GlobalScript.containerSelected == "Wine" && objVel >= (float)1.2 && objVelPrev != objVel) {
+		if (GlobalScript.containerSelected == "Wine" && objVel >= 1.2f && objVelPrev != objVel) {
 			Debug.Log (objVel);
 			if(other.rigidbody.tag == "Table" && !firstSetOnTable){
 				if(firstShake && (Time.time - flipTime > 0.25f)){

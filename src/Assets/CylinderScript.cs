@@ -122,7 +122,7 @@ public class CylinderScript : MonoBehaviour
                     float dy = Mathf.Abs(touchLength * ((touchEnd.y - touchOrigin.y) / Screen.height));
                     flickDir = new Vector3(dx * 0.25f, dy, dy / 2f);
                     flickAmount = flickDir.x + flickDir.y + flickDir.z;
-                    if (flickAmount < ((float)0.5))
+                    if (flickAmount < 0.5f)
                     {
                         GlobalScript.tooWeakFlip();
                     }
@@ -143,7 +143,7 @@ public class CylinderScript : MonoBehaviour
 
             if (flipped)
             {
-                if (((flipTime > 0f) && (Time.time - flipTime > GlobalScript.flipWaitTime)) || (transform.position.y < 0f) || ((flickAmount > 0) && (flickAmount < ((float)0.5)) && (Time.time - flipTime > GlobalScript.flipWaitTime * 0.5)))
+                if (((flipTime > 0f) && (Time.time - flipTime > GlobalScript.flipWaitTime)) || (transform.position.y < 0f) || ((flickAmount > 0) && (flickAmount < 0.5f) && (Time.time - flipTime > GlobalScript.flipWaitTime * 0.5)))
                 {
                     flipped = false;
                     firstSetOnTable = true;
@@ -190,7 +190,7 @@ public class CylinderScript : MonoBehaviour
                 firstShake = false;
                 GlobalScript.playBounce();
             }
-            else if (GlobalScript.soundDelta > ((float)0.5))
+            else if (GlobalScript.soundDelta > 0.5f)
             {
                 GlobalScript.playBounce();
             }

@@ -126,7 +126,7 @@ public class GreenBottleScript : MonoBehaviour
                     flickDir = new Vector3(dx, dy, dy / 3f);
                     flickPoint = new Vector3(0f, 1.008f, -0.53f);
                     flickAmount = flickDir.x + flickDir.y + flickDir.z;
-                    if (flickAmount < ((float)0.7))
+                    if (flickAmount < 0.7f)
                     {
                         GlobalScript.tooWeakFlip();
                     }
@@ -146,7 +146,7 @@ public class GreenBottleScript : MonoBehaviour
 
             if (flipped)
             {
-                if (((flipTime > 0f) && (Time.time - flipTime > GlobalScript.flipWaitTime)) || (transform.position.y < 0f) || ((flickAmount > 0) && (flickAmount < ((float)0.5)) && (Time.time - flipTime > GlobalScript.flipWaitTime * 0.5)))
+                if (((flipTime > 0f) && (Time.time - flipTime > GlobalScript.flipWaitTime)) || (transform.position.y < 0f) || ((flickAmount > 0) && (flickAmount < 0.5f) && (Time.time - flipTime > GlobalScript.flipWaitTime * 0.5)))
                 {
                     flipped = false;
                     firstSetOnTable = true;
@@ -191,7 +191,7 @@ public class GreenBottleScript : MonoBehaviour
                 firstShake = false;
                 GlobalScript.playBounce();
             }
-            else if (GlobalScript.soundDelta > ((float)0.5))
+            else if (GlobalScript.soundDelta > 0.5f)
             {
                 GlobalScript.playBounce();
             }
