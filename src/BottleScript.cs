@@ -128,7 +128,7 @@ public class BottleScript : MonoBehaviour {
 
             if(flipped){
                 if((flipTime > 0 && (Time.time - flipTime) > GlobalScript.flipWaitTime)
-                    || transform.position.y < 0 || (flickAmount > 0 && flickAmount < 0.5f && (Time.time - flipTime) > (GlobalScript.flipWaitTime*0.5))){
+                    || transform.position.y < 0 || (flickAmount > 0 && flickAmount < 0.7f && (Time.time - flipTime) > (GlobalScript.flipWaitTime*0.5))){
                     flipped = false;
                     firstSetOnTable = true;
                     flipTime = 0;

@@ -93,7 +93,8 @@ public class CupScript : MonoBehaviour {
                     if(transform.position.y >= 0f){
                         GlobalScript.flipAmount = Mathf.Abs(ey-180f) + Mathf.Abs(360f-ez);
                     }
-                } else if(GlobalScript.flipAmount <= 2f){
+                }
+                if(GlobalScript.flipAmount <= 2f){
                     GlobalScript.flipAmount = 0;
                 }
 
@@ -138,7 +139,7 @@ public class CupScript : MonoBehaviour {
 
             if(flipped){
                 if((flipTime > 0 && (Time.time - flipTime) > GlobalScript.flipWaitTime)
-                    || transform.position.y < 0 || (flickAmount > 0 && flickAmount < 0.5f && (Time.time - flipTime) > (GlobalScript.flipWaitTime*0.5))){
+                    || transform.position.y < 0 || (flickAmount > 0 && flickAmount < 0.6f && (Time.time - flipTime) > (GlobalScript.flipWaitTime*0.5))){
                 flipped = false;
                     firstSetOnTable = true;
                     flipTime = 0;

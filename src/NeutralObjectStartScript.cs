@@ -212,7 +212,7 @@ public class NeutralObjectStartScript : MonoBehaviour
 		}
 		if (this.flipped)
 		{
-			if ((this.flipTime > 0f && Time.time - this.flipTime > GlobalScript.flipWaitTime) || base.transform.position.y < 0f || (this.flickAmount > 0f && this.flickAmount < 0.5f && Time.time - this.flipTime > GlobalScript.flipWaitTime * 0.5))
+			if ((this.flipTime > 0f && Time.time - this.flipTime > GlobalScript.flipWaitTime) || base.transform.position.y < 0f || (this.flickAmount > 0f && this.flickAmount < (base.name == "dumptruck" ? 1.5f : 0.8f) && Time.time - this.flipTime > GlobalScript.flipWaitTime * 0.5))
 			{
 				this.flipped = false;
 				this.firstSetOnTable = true;

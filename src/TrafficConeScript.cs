@@ -109,7 +109,7 @@ public class TrafficConeScript : MonoBehaviour {
 			if (flipped == true) {
 
 				if (((flipTime > 0 && Time.time - flipTime > GlobalScript.flipWaitTime) || transform.position.y < 0) || 
-				    (flickAmount > 0 && flickAmount < 0.5f && Time.time - flipTime > GlobalScript.flipWaitTime * 0.5)) { 
+				    (flickAmount > 0 && flickAmount < 0.6f && Time.time - flipTime > GlobalScript.flipWaitTime * 0.5)) { 
 
 					flipped = false; 
 					firstSetOnTable = true;

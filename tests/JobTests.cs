@@ -91,6 +91,10 @@ public class JobTests
         Assert.Equal(1, PlayerPrefs.GetInt("teapotFlip"));
         Assert.Equal("FlipIt", GlobalScript.statusPlanesSide);
         Assert.True(GlobalScript.prevFlipped);
+        PlayerPrefs.SetInt("cupLocked", 1);
+        Game.Start();
+        Play("tap Cup", "wait 2.5", Flick, "land 359 0 1");
+        Assert.Equal(0f, GlobalScript.flipAmount);
     }
 
     [Fact]
@@ -104,6 +108,14 @@ public class JobTests
         Assert.Equal(0, GlobalScript.teapotFlip);
         Assert.Equal(0, GlobalScript.flipCoins);
         Assert.False(GlobalScript.showSwipeTooSmall);
+        // too weak for the cup and the cone, though not under 0.5: back after half the wait too
+        PlayerPrefs.SetInt("cupLocked", 1);
+        PlayerPrefs.SetInt("trafficconeLocked", 1);
+        Game.Start();
+        Play("tap Cup", "wait 2.5", "swipe 540 300 540 650 0.1", "wait 1.6");
+        Assert.Equal("FlipIt", GlobalScript.statusPlanesSide);
+        Play("tap Back", "wait 3", "tap TrafficCone", "wait 2.5", "swipe 540 300 540 810 0.1", "wait 1.6");
+        Assert.Equal("FlipIt", GlobalScript.statusPlanesSide);
     }
 
     [Fact]
@@ -281,6 +293,10 @@ public class JobTests
         Assert.Equal("yes", PlayerPrefs.GetString("muted"));
         Assert.True(AudioListener.pause);
         Assert.True(GameObject.Find("muteCylinder").GetComponent<Renderer>().enabled);
+        Game.Start();
+        PickTeaPot();
+        Assert.Equal("yes", GlobalScript.allMuted);
+        Assert.True(AudioListener.pause);
         Play("tap mute");
         Assert.Equal("no", PlayerPrefs.GetString("muted"));
     }

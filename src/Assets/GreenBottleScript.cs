@@ -146,7 +146,7 @@ public class GreenBottleScript : MonoBehaviour
 
             if (flipped)
             {
-                if (((flipTime > 0f) && (Time.time - flipTime > GlobalScript.flipWaitTime)) || (transform.position.y < 0f) || ((flickAmount > 0) && (flickAmount < 0.5f) && (Time.time - flipTime > GlobalScript.flipWaitTime * 0.5)))
+                if (((flipTime > 0f) && (Time.time - flipTime > GlobalScript.flipWaitTime)) || (transform.position.y < 0f) || ((flickAmount > 0) && (flickAmount < 0.7f) && (Time.time - flipTime > GlobalScript.flipWaitTime * 0.5)))
                 {
                     flipped = false;
                     firstSetOnTable = true;

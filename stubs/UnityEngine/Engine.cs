@@ -84,6 +84,7 @@ namespace UnityEngine
         public void Play() { }
         public void Pause() { }
         public void UnPause() { }
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
     }
 
     public static class AudioListener

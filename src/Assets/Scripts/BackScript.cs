@@ -43,15 +43,15 @@ public class BackScript : MonoBehaviour
 
         if(touched && Time.time - touchStart > GlobalScript.menuZoomTime && GlobalScript.menuViewing == "Flippable"){
             audioSource.enabled = true;
-            soundNum = UnityEngine.Random.Range(1, 6);
+            soundNum = UnityEngine.Random.Range(1, 7);
             audioSource.clip = bounce1;
 
             if (soundNumPrev == soundNum)
             {
-                soundNum = UnityEngine.Random.Range(1, 6);
+                soundNum = UnityEngine.Random.Range(1, 7);
                 if (soundNumPrev == soundNum)
                 {
-                    soundNum = UnityEngine.Random.Range(1, 6);
+                    soundNum = UnityEngine.Random.Range(1, 7);
                 }
             }
 

@@ -83,7 +83,7 @@ public class DropCoinScript : MonoBehaviour {
         }
 
         soundNumPrev2 = soundNum2;
-        audioSource.Play();
+        AudioSource.PlayClipAtPoint(audioSource.clip, transform.position);
     }
 
 }

@@ -166,7 +166,7 @@ public class FlipCoinScript : MonoBehaviour {
         }
 
         soundNumPrev2 = soundNum2;
-        audioSource.Play();
+        AudioSource.PlayClipAtPoint(audioSource.clip, transform.position);
     }
 
 	void OnCollisionEnter(Collision other)

@@ -20,7 +20,7 @@ public class MuteScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		GlobalScript.allMuted = PlayerPrefs.GetString ("muted");
-		if (GlobalScript.allMuted != "no") {
+		if (GlobalScript.allMuted != "yes") {
 			GlobalScript.allMuted = "no";
 		}
 

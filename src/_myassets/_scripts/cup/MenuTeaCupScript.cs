@@ -38,12 +38,12 @@ public class MenuTeaCupScript : MonoBehaviour
 
     void OnMouseDown(){
         audioSource.enabled = true;
-        soundNum = Random.Range (1, 6);
+        soundNum = Random.Range (1, 7);
         audioSource.clip = bounce1;
         if (soundNumPrev == soundNum) {
-            soundNum = Random.Range (1, 6);
+            soundNum = Random.Range (1, 7);
             if (soundNumPrev == soundNum) {
-                soundNum = Random.Range (1, 6);
+                soundNum = Random.Range (1, 7);
             }
         }
         if (soundNum == 1) {

@@ -39,12 +39,12 @@ public class MenuTeaPotScript : MonoBehaviour
         if (touched && Time.time - touchStart > GlobalScript.menuZoomTime) {
             // Play sound when touched!
             audioSource.enabled = true;
-            soundNum = Random.Range (1, 6);
+            soundNum = Random.Range (1, 7);
             audioSource.clip = bounce1;
             if (soundNumPrev == soundNum) {
-                soundNum = Random.Range (1, 6);
+                soundNum = Random.Range (1, 7);
                 if (soundNumPrev == soundNum) {
-                    soundNum = Random.Range (1, 6);
+                    soundNum = Random.Range (1, 7);
                 }
             }
             if (soundNum == 1) {
